@@ -359,6 +359,7 @@ namespace FenraNex
             CourierRefreshButton.Name = "CourierRefreshButton";
             CourierRefreshButton.Size = new Size(23, 22);
             CourierRefreshButton.Text = "Odśwież (F5)";
+            CourierRefreshButton.Click += new EventHandler(CourierRefreshButton_Click);
             CourierUsageLabel.Name = "CourierUsageLabel";
             CourierUsageLabel.Size = new Size(16, 22);
             CourierUsageLabel.Text = "...";

@@ -17,8 +17,8 @@ namespace FenraNex
         private const string SENTRY_DSN = "https://PUBLIC_KEY@sentry.io/PROJECT_ID";
         private const string APP_NAME = "FenraNex";
         private const string EXECUTABLE_NAME = "FenraNex.exe";
-        private const string DOWNLOAD_VERSION_URL = "https://updates.example/api/v2/version/{version}";
-        private const string GET_LATEST_VERSION_URL = "https://updates.example/api/v2/version";
+        private static readonly string DOWNLOAD_VERSION_URL = Properties.Settings.Default.DownloadVersionUrl;
+        private static readonly string GET_LATEST_VERSION_URL = Properties.Settings.Default.GetLatestVersionUrl;
         private const string APP_DATA_DIRECTORY = "FenraNex";
 
         public static async Task Run(string[] args)

@@ -560,6 +560,7 @@ namespace FenraNex
             this.TaskFirstPageButton.Name = "TaskFirstPageButton";
             this.TaskFirstPageButton.Size = new System.Drawing.Size(23, 22);
             this.TaskFirstPageButton.Text = "Pierwsza strona (Home)";
+            this.TaskFirstPageButton.Click += new System.EventHandler(this.TaskFirstPageButton_Click);
             // 
             // TaskPrevPageButton
             // 
@@ -570,6 +571,7 @@ namespace FenraNex
             this.TaskPrevPageButton.Name = "TaskPrevPageButton";
             this.TaskPrevPageButton.Size = new System.Drawing.Size(23, 22);
             this.TaskPrevPageButton.Text = "Poprzednia strona (PageUp)";
+            this.TaskPrevPageButton.Click += new System.EventHandler(this.TaskPrevPageButton_Click);
             // 
             // TaskPaginationLabel
             // 
@@ -586,6 +588,7 @@ namespace FenraNex
             this.TaskNextPageButton.Name = "TaskNextPageButton";
             this.TaskNextPageButton.Size = new System.Drawing.Size(23, 22);
             this.TaskNextPageButton.Text = "Następna strona (PageDown)";
+            this.TaskNextPageButton.Click += new System.EventHandler(this.TaskNextPageButton_Click);
             // 
             // TaskLastPageButton
             // 
@@ -596,6 +599,7 @@ namespace FenraNex
             this.TaskLastPageButton.Name = "TaskLastPageButton";
             this.TaskLastPageButton.Size = new System.Drawing.Size(23, 22);
             this.TaskLastPageButton.Text = "Ostatnia strona (End)";
+            this.TaskLastPageButton.Click += new System.EventHandler(this.TaskLastPageButton_Click);
             // 
             // InstanceRegisterTimer
             // 
