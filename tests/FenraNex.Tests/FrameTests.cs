@@ -1,0 +1,111 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BravolioCoreLinker;
+using BravolioCoreLinker.Database;
+using BravolioCoreLinker.Database.Models.System;
+using BravolioCoreLinker.Utilities;
+using FenraNex.Forms;
+using Microsoft.Win32;
+using Xunit;
+
+namespace FenraNex.Tests
+{
+    public class FrameTests
+    {
+        [Fact]
+        public void FiltersAndWindowPlaceComeBackAfterARestart()
+        {
+            var form = Stubs.NewMainForm();
+            form.Bounds = new System.Drawing.Rectangle(40, 50, 900, 700);
+            Filters.FormFilterStatus.Add("finished");
+            form.SaveFilters();
+            Filters.Load("{\"FormFilterStatus\":[],\"WindowLeft\":0}");
+
+            Filters.Load(Config.ReadValue("filters", "", false));
+
+            Assert.Contains("finished", Filters.FormFilterStatus);
+            Assert.Equal(40, Filters.WindowLeft);
+            Assert.Equal(900, Filters.WindowWidth);
+            Filters.FormFilterStatus.Remove("finished");
+        }
+
+        [Fact]
+        public void LogTabShowsTheDaysLinesOfTheChosenLevel()
+        {
+            var form = Stubs.NewMainForm();
+            string marker = Guid.NewGuid().ToString("N");
+            Logger.Info("Test", "info " + marker);
+            Logger.Warning("Test", "warning " + marker);
+            Logger.Error("Test", "error " + marker);
+            var level = (ComboBox)typeof(MainForm).GetField("LogLevelComboBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            var text = (TextBox)typeof(MainForm).GetField("LogTextBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+
+            level.SelectedIndex = 2;
+            form.LoadLog();
+
+            var lines = text.Lines.Where(l => l.Contains(marker)).ToList();
+            Assert.Equal(2, lines.Count);
+            Assert.Contains("[WARNING] Test: warning " + marker, lines[0]);
+        }
+
+        [Fact]
+        public void RefusingLicenceServerLeavesTheProgramLocked()
+        {
+            var form = Stubs.NewMainForm();
+            form.RegisterInstance();
+            form.ApplyLicence();
+            Assert.False(form.MainTabControl.Enabled);
+
+            Assert.Throws<LicenceException>(() => new LicenceConnector("http://127.0.0.1:8104").LoadKey(form.InstanceId, "AAAA-BBBB"));
+            form.ApplyLicence();
+            Assert.False(form.MainTabControl.Enabled);
+        }
+
+        [Fact]
+        public void LongJobIsRecordedAsATaskWithItsOutcome()
+        {
+            var form = Stubs.NewMainForm();
+            form.RunTask("dobre", () => "zrobione");
+            form.RunTask("złe", () => throw new InvalidOperationException("awaria"));
+
+            var tasks = DatabaseFactory.GetInstance().GetTable("task").FindAll<TaskEntry>();
+            Assert.Equal(new[] { "dobre finished zrobione", "złe error awaria" }, tasks.Select(t => t.Name + " " + t.Status + " " + t.Message));
+        }
+
+        [Fact]
+        public void ReminderCountsWaitingOrdersAndUnlinkedOffers()
+        {
+            var form = Stubs.NewMainForm();
+            Stubs.SignIn(form, "sklep-alfa");
+            form.FetchForms(new DateTime(2000, 1, 1), p => { });
+            form.FetchItems(p => { });
+            Assert.StartsWith("Zamówienia do obsłużenia: 3\r\nNiepowiązane aukcje: 3\r\nNiepowiązane sposoby dostawy: 0", form.GetReminderText());
+        }
+
+        [Fact]
+        public void AutostartAddsAndRemovesTheRunKeyValue()
+        {
+            var form = Stubs.NewMainForm();
+            form.SetAutostart(true);
+            Assert.NotNull(Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").GetValue(App.NAME));
+            form.SetAutostart(false);
+            Assert.Null(Registry.CurrentUser.OpenSubKey(@"Software\Microsoft\Windows\CurrentVersion\Run").GetValue(App.NAME));
+        }
+
+        [Fact]
+        public void WizardStepFollowsWhatIsConfigured()
+        {
+            var form = Stubs.NewMainForm();
+            var wizard = new WizardForm();
+            wizard.Initialize();
+            Assert.Equal(1, wizard.Step);
+            Stubs.SignIn(form, "sklep-alfa");
+            Stubs.ConfigureAccounting(form);
+            wizard.Initialize();
+            Assert.Equal(3, wizard.Step);
+            Assert.Equal("Sposoby dostawy", form.GetWizardTab(wizard.Step).Text);
+        }
+    }
+}

@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using BravolioCoreLinker.Database;
+using BravolioCoreLinker.Database.Models.Allegro;
+using BravolioCoreLinker.Database.Models.System;
+using BravolioCoreLinker.BillingSystem;
+using Xunit;
+
+namespace FenraNex.Tests
+{
+    public class ItemTests
+    {
+        private static Database Db => DatabaseFactory.GetInstance();
+
+        private static InvoiceSystemConnector Accounting;
+
+        private static MainForm ItemsForm()
+        {
+            var form = Stubs.NewMainForm();
+            Stubs.SignIn(form, "sklep-alfa");
+            Stubs.SignIn(form, "sklep-beta");
+            Accounting = InvoiceSystemConnectorFactory.GetConnector(Stubs.ConfigureAccounting(form));
+            form.FetchItems(p => { });
+            return form;
+        }
+
+        private static void Link(long itemId, string code, float quantity, float price)
+        {
+            var link = (ItemProduct)Db.GetTable("item_product").Create();
+            link.ItemId = itemId;
+            link.ProductCode = code;
+            link.Quantity = quantity;
+            link.Price = price;
+            link.Update(false);
+        }
+
+        [Fact]
+        public void FetchStoresEveryAccountsOffersAndKeepsTheirLinks()
+        {
+            var form = ItemsForm();
+            Link(7000000001, "KUB-300", 1, 29.99f);
+            var item = Db.GetTable("item").Find<Item>(7000000001);
+            item.StockSynch = 1;
+            item.Update(false);
+
+            form.FetchItems(p => { });
+
+            Assert.Equal(4, Db.GetTable("item").CountAll());
+            item = Db.GetTable("item").Find<Item>(7000000001);
+            item.LoadRelations();
+            Assert.Equal(1, item.StockSynch);
+            Assert.Equal("KUB-300", item.Products.Single().ProductCode);
+            Assert.Equal(119f, Db.GetTable("item").Find<Item>(7000000101).GetPrice());
+        }
+
+        [Fact]
+        public void ProductWorthIsTheLinkedSetsQuantityTimesPrice()
+        {
+            ItemsForm();
+            Link(7000000002, "KUB-300", 2, 27.5f);
+            var item = Db.GetTable("item").Find<Item>(7000000002);
+            item.LoadRelations();
+            Assert.Equal(55f, item.GetProductWorth(), 2);
+        }
+
+        [Fact]
+        public void LinksGoUpToTheAccountingSystemAndComeBackDown()
+        {
+            var form = ItemsForm();
+            Link(7000000003, "POD-KOR", 2, 4.75f);
+            form.UploadItemsLinking(p => { });
+            Db.Execute("DELETE FROM item_product");
+
+            Assert.Equal("Pobrano powiązań: " + Accounting.GetItemLinkings().Count, form.DownloadItemsLinking(p => { }));
+            var link = Db.GetTable("item_product").FindAll<ItemProduct>("item_id = 7000000003").Single();
+            Assert.Equal("POD-KOR", link.ProductCode);
+            Assert.Equal(2f, link.Quantity);
+        }
+
+        [Fact]
+        public void StockUpdateCountsWholeSetsAndSendsTheChangeToAllegro()
+        {
+            var form = ItemsForm();
+            Link(7000000001, "KUB-300", 2, 15f);
+            Link(7000000101, "LAMP-LED", 1, 119f);
+            Db.Execute("UPDATE item SET stock_synch = 1 WHERE id = 7000000001");
+
+            form.UpdateStocks();
+
+            var mugs = Db.GetTable("item").Find<Item>(7000000001);
+            Assert.Equal((long)Accounting.GetStocks(new[] { "KUB-300" })["KUB-300"] / 2, mugs.Stock);
+            Assert.Equal(2, Db.GetTable("item").Find<Item>(7000000101).Stock);
+            var entry = Db.GetTable("queue").FindAll<QueueEntry>().Single();
+            Assert.Equal("7000000001", entry.Object1);
+
+            form.ProcessQueue();
+            var account = Db.GetTable("account").FindOne<Account>("login = 'sklep-alfa'");
+            var offer = Stubs.Allegro.GetOffers(form.GetAccessToken(account), 0, 10).Offers.Single(o => o.Id == "7000000001");
+            Assert.Equal(mugs.Stock, offer.Stock.Available);
+        }
+
+        [Fact]
+        public void ShipmentsAndPaymentMethodsKeepTheirLinksOnFetch()
+        {
+            var form = ItemsForm();
+            form.FetchShipments(p => { });
+            form.FetchPaymentMethods(new DateTime(2000, 1, 1), p => { });
+            Db.Execute("UPDATE shipment SET product_code = 'TRANSPORT' WHERE allegro_id = 'dm-inpost'");
+            Db.Execute("UPDATE payment_method SET payment_form_code = 'PAYU' WHERE name = 'PAYU'");
+
+            form.FetchShipments(p => { });
+            form.FetchPaymentMethods(new DateTime(2000, 1, 1), p => { });
+
+            Assert.Equal(3, Db.GetTable("shipment").CountAll());
+            Assert.Equal("TRANSPORT", Db.GetTable("shipment").FindOne<Shipment>("allegro_id = 'dm-inpost'").ProductCode);
+            Assert.Equal(1, Db.GetTable("shipment").FindOne<Shipment>("allegro_id = 'dm-dpd-cod'").Cod);
+            Assert.Equal(new[] { "CASH_ON_DELIVERY OFFLINE", "ONLINE P24", "ONLINE PAYU" }, Db.GetTable("payment_method").FindAll<PaymentMethod>().Select(m => m.Type + " " + m.Name).OrderBy(s => s));
+            Assert.Equal("PAYU", Db.GetTable("payment_method").FindOne<PaymentMethod>("name = 'PAYU'").PaymentFormCode);
+        }
+    }
+}
