@@ -279,6 +279,7 @@ namespace FenraNex
                 ShowError(ex);
             }
             RefreshSystems();
+            UpdateConnectorStatus();
         }
 
         /// <summary>

@@ -261,6 +261,7 @@ namespace FenraNex
             var buyer = checkoutForm.Buyer ?? new Buyer();
             form.Buyer = buyer.Login ?? "";
             form.Email = buyer.Email ?? "";
+            form.BuyerData = buyer.ToString();
             form.MsgToSeller = checkoutForm.MessageToSeller ?? "";
             var delivery = checkoutForm.Delivery ?? new Delivery();
             form.ShipmentId = delivery.Method?.Id ?? "";
@@ -458,6 +459,17 @@ namespace FenraNex
         {
             SelectedForm = FormListView.SelectedItems.Count > 0 ? (AllegroOrder)FormListView.SelectedItems[0].Tag : null;
             ShowFormDetails(SelectedForm);
+            if (SelectedForm != null)
+            {
+                try
+                {
+                    LoadCarriers(SelectedForm);
+                }
+                catch (Exception ex)
+                {
+                    Logger.Warning(GetType().Name, "Przewoźnicy Allegro.pl: " + ex.GetBaseException().Message);
+                }
+            }
         }
 
         private void ShowFormDetails(AllegroOrder form)
@@ -465,8 +477,8 @@ namespace FenraNex
             form?.LoadRelations();
             FormNumberTextBox.Text = form?.Number ?? "";
             FormBuyerTextBox.Text = form == null ? "" : form.Buyer + " <" + form.Email + ">";
-            FormShipmentAddressTextBox.Text = form?.ShipmentAddress ?? "";
-            FormGdAddressTextBox.Text = form?.GdAddress ?? "";
+            FormShipmentAddressTextBox.Text = form?.BuyerData ?? "";
+            FormGdAddressTextBox.Text = form == null ? "" : (form.ShipmentAddress + "\r\n" + form.GdAddress).Trim();
             FormInvoiceDataTextBox.Text = form?.InvoiceData ?? "";
             FormAmountTextBox.Text = form?.Amount.ToString("F2") ?? "";
             FormMsgToSellerTextBox.Text = form?.MsgToSeller ?? "";

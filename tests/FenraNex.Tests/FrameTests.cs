@@ -109,3 +109,39 @@ namespace FenraNex.Tests
         }
     }
 }
+
+namespace FenraNex.Tests
+{
+    public class AboutTests
+    {
+        [Fact]
+        public void AboutTabOffersTheUpdateServersNewerVersion()
+        {
+            string stubs = AppDomain.CurrentDomain.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(stubs, "stubs")))
+            {
+                stubs = Path.GetDirectoryName(stubs.TrimEnd('/'));
+            }
+            using (var server = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3", "updates.py 8106 9.99.999 .") { WorkingDirectory = Path.Combine(stubs, "stubs"), UseShellExecute = false }))
+            {
+                try
+                {
+                    var form = Stubs.NewMainForm();
+                    Environment.SetEnvironmentVariable("FENRANEX_GET_LATEST_VERSION_URL", "http://127.0.0.1:8106/api/v2/version");
+                    for (int i = 0; i < 50 && MainForm.GetLatestVersion() == null; i++)
+                    {
+                        System.Threading.Thread.Sleep(100);
+                    }
+                    form.LoadAbout();
+                    var label = (Label)typeof(MainForm).GetField("AboutNewVersionLabel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    Assert.Equal("Dostępna jest nowa wersja: 9.99.999", label.Text);
+                }
+                finally
+                {
+                    Environment.SetEnvironmentVariable("FENRANEX_GET_LATEST_VERSION_URL", "http://127.0.0.1:8105/api/v2/version");
+                    server.Kill();
+                }
+            }
+        }
+    }
+}

@@ -45,6 +45,7 @@ namespace BravolioAllegroConnector.Api.Models.Orders
 
 namespace BravolioAllegroConnector.Api.Responses.CheckoutForms
 {
+    using System.Linq;
     using BravolioAllegroConnector.Api.Models.Orders;
 
     public class CheckoutFormsResponse
@@ -80,6 +81,13 @@ namespace BravolioAllegroConnector.Api.Responses.CheckoutForms
         public string FirstName { get; set; }
         public string LastName { get; set; }
         public string CompanyName { get; set; }
+        public string PhoneNumber { get; set; }
+        public Address Address { get; set; }
+
+        public override string ToString()
+        {
+            return string.Join("\r\n", new[] { CompanyName, (FirstName + " " + LastName).Trim(), Email, PhoneNumber, Address?.ToString() }.Where(s => !string.IsNullOrWhiteSpace(s)));
+        }
     }
 
     public class Payment

@@ -21,6 +21,7 @@ namespace BravolioCoreLinker.Database.Models.Allegro
         public string AccountLogin { get; set; } = "";
         public string Buyer { get; set; } = "";
         public string Email { get; set; } = "";
+        public string BuyerData { get; set; } = "";
         public string Status { get; set; } = STATUS_INCOMPLETE;
         public DateTime StatusAt { get; set; }
         public string ShipmentId { get; set; } = "";
