@@ -9,14 +9,14 @@ from urllib.parse import parse_qs, urlparse
 class Handler(BaseHTTPRequestHandler):
     """Routes METHOD /path to the server's routes: a list of (method, prefix, function)."""
 
+    protocol_version = "HTTP/1.1"
     lock = threading.Lock()
 
     def log_message(self, format, *args):
         pass
 
     def body(self):
-        length = int(self.headers.get("Content-Length") or 0)
-        raw = self.rfile.read(length) if length else b""
+        raw = self.raw_body
         if "json" in (self.headers.get("Content-Type") or ""):
             return json.loads(raw or b"{}")
         return {k: v[0] for k, v in parse_qs(raw.decode()).items()}
@@ -30,6 +30,9 @@ class Handler(BaseHTTPRequestHandler):
         self.wfile.write(data)
 
     def dispatch(self, method):
+        # The whole body is read first, so a kept-alive connection's next request starts clean.
+        length = int(self.headers.get("Content-Length") or 0)
+        self.raw_body = self.rfile.read(length) if length else b""
         url = urlparse(self.path)
         self.query = {k: v[0] for k, v in parse_qs(url.query).items()}
         for route_method, prefix, function in self.server.routes:

@@ -83,7 +83,7 @@ namespace FenraNex.Tests
             var form = ItemsForm();
             Link(7000000001, "KUB-300", 2, 15f);
             Link(7000000101, "LAMP-LED", 1, 119f);
-            Db.Execute("UPDATE item SET stock_synch = 1 WHERE id = 7000000001");
+            Db.Execute("UPDATE item SET stock_synch = 1, stock = -1 WHERE id = 7000000001");
 
             form.UpdateStocks();
 
