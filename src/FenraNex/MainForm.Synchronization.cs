@@ -110,7 +110,10 @@ namespace FenraNex
 
         private void ReminderTimer_Tick(object sender, EventArgs e)
         {
-            ReminderShowButton_Click(sender, e);
+            if (Licensed)
+            {
+                ReminderShowButton_Click(sender, e);
+            }
         }
 
         private void ReminderShowButton_Click(object sender, EventArgs e)
