@@ -97,10 +97,10 @@ namespace FenraNex
                 MessageBox.Show(this, "Brak połączenia z systemem księgowym.", App.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 return;
             }
-            string message = RunTask("Eksport zamówień", () => ExportForms(forms, available));
+            var task = RunTask("Eksport zamówień", () => ExportForms(forms, available));
             RefreshForms();
             RefreshTasks();
-            MessageBox.Show(this, message, App.NAME, MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(this, task.Message, App.NAME, MessageBoxButtons.OK, task.Status == "error" ? MessageBoxIcon.Error : MessageBoxIcon.Information);
         }
 
         /// <summary>

@@ -203,9 +203,9 @@ namespace FenraNex
 
         /// <summary>
         /// Records one run of a long job in the task table: its dates, duration, status and
-        /// message. Gives the job's message, or the error's.
+        /// message (the job's, or the error's).
         /// </summary>
-        internal string RunTask(string name, Func<string> work)
+        internal TaskEntry RunTask(string name, Func<string> work)
         {
             var task = (TaskEntry)database.GetTable("task").Create();
             task.Name = name;
@@ -227,7 +227,18 @@ namespace FenraNex
             task.ProcessedAt = DateTime.UtcNow;
             task.Duration = (long)(task.ProcessedAt - task.AddedAt).TotalSeconds;
             task.Update(false);
-            return task.Message;
+            return task;
+        }
+
+        /// <summary>
+        /// Shows a failed job's error to the user.
+        /// </summary>
+        private void ShowTaskError(TaskEntry task)
+        {
+            if (task.Status == "error")
+            {
+                MessageBox.Show(this, task.Name + ": " + task.Message, App.NAME, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
         }
 
         /// <summary>
@@ -240,12 +251,13 @@ namespace FenraNex
             bar.Visible = bar.Enabled = stop.Visible = stop.Enabled = true;
             new Thread(() =>
             {
-                string message = RunTask(name, () => work(p => BeginInvoke(new Action(() => bar.Value = Math.Max(0, Math.Min(100, p))))));
+                var task = RunTask(name, () => work(p => BeginInvoke(new Action(() => bar.Value = Math.Max(0, Math.Min(100, p))))));
                 BeginInvoke(new Action(() =>
                 {
                     bar.Visible = stop.Visible = false;
-                    done(message);
+                    done(task.Message);
                     RefreshTasks();
+                    ShowTaskError(task);
                 }));
             }) { IsBackground = true }.Start();
         }

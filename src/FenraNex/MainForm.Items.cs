@@ -230,7 +230,11 @@ namespace FenraNex
             form.Run(o =>
             {
                 var threadForm = (ThreadForm)o;
-                RunTask(name, () => work(threadForm.UpdateProgressBar));
+                var task = RunTask(name, () => work(threadForm.UpdateProgressBar));
+                if (task.Status == "error")
+                {
+                    threadForm.ShowMessage(task.Message);
+                }
                 threadForm.Stop();
             });
             RefreshTasks();
@@ -321,8 +325,12 @@ namespace FenraNex
             }
             label37.Visible = true;
             label37.Refresh();
-            RunTask("Aktualizacja stanów magazynowych", UpdateStocks);
+            var task = RunTask("Aktualizacja stanów magazynowych", UpdateStocks);
             label37.Visible = false;
+            if (sender == button3)
+            {
+                ShowTaskError(task);
+            }
             RefreshItems();
             RefreshQueue();
             RefreshTasks();

@@ -77,8 +77,12 @@ namespace FenraNex
             }
             FormTaskBreak = false;
             long available = FormExportedCountAvailable - CountExportedInMonth();
-            string message = RunTask("Automatyczne pobieranie zamówień", () => AutoFetch(GetFetchFrom(), SynchronizationAutoExportCheckBox.Checked && invoiceSystemConnector != null, available));
-            NotifyToolStripLabel.Text = message;
+            var task = RunTask("Automatyczne pobieranie zamówień", () => AutoFetch(GetFetchFrom(), SynchronizationAutoExportCheckBox.Checked && invoiceSystemConnector != null, available));
+            NotifyToolStripLabel.Text = task.Message;
+            if (sender == AutoFetchButton)
+            {
+                ShowTaskError(task);
+            }
             RefreshForms();
             RefreshTasks();
         }
