@@ -64,6 +64,25 @@ namespace FenraNex.Tests
         }
 
         [Fact]
+        public void StatusFiltersListNewLinkedAndOtherWorthOffers()
+        {
+            var form = ItemsForm();
+            Link(7000000001, "KUB-300", 1, 29.99f);
+            Link(7000000002, "KUB-300", 2, 25f);
+            T Control<T>(string name) => (T)typeof(MainForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            string Listed() => string.Join(",", Control<System.Windows.Forms.ListView>("ItemListView").Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+
+            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusNewButton").Checked = true;
+            Assert.Equal("7000000003,7000000101", Listed());
+            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusNewButton").Checked = false;
+            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusLinkedButton").Checked = true;
+            Assert.Equal("7000000001,7000000002", Listed());
+            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusLinkedButton").Checked = false;
+            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusWorthButton").Checked = true;
+            Assert.Equal("7000000002", Listed());
+        }
+
+        [Fact]
         public void LinksGoUpToTheAccountingSystemAndComeBackDown()
         {
             var form = ItemsForm();

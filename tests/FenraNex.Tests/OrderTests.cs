@@ -96,6 +96,27 @@ namespace FenraNex.Tests
         }
 
         [Fact]
+        public void CheckMarksStayAcrossPagesUntilEveryPageIsUnmarked()
+        {
+            var form = FetchedForm();
+            Filters.Load("{\"FormFilterStatus\":[\"new\",\"incomplete\"],\"FormFilterPayment\":[],\"FormFilterDocument\":[],\"FormPhrase\":\"\",\"Account\":\"Wszystkie\"}");
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(MainForm).GetField("FormPageSize", flags).SetValue(form, 2L);
+            void Click(string handler) => typeof(MainForm).GetMethod(handler, flags).Invoke(form, new object[] { form, EventArgs.Empty });
+
+            form.RefreshForms();
+            Click("FormSelectAllButton_Click");
+            Click("FormNextPageButton_Click");
+            Click("FormSelectAllButton_Click");
+            Assert.Equal(4, form.GetTargetForms().Count);
+            Click("FormSelectAllButton_Click");
+            Click("FormFirstPageButton_Click");
+            Assert.Equal(2, form.GetTargetForms().Count);
+            Click("FormUnselectAllButton_Click");
+            Assert.Empty(form.GetTargetForms());
+        }
+
+        [Fact]
         public void ExportedOrderGetsItsDocumentNumberFileAndPrint()
         {
             var form = LinkedForm();
