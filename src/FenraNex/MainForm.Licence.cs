@@ -88,7 +88,7 @@ namespace FenraNex
                 buttons.Add("LicenceRenewButton");
                 buttons.Add("LicenceKeyButton");
             }
-            if (!OpenInvoiceSystemConnector())
+            if (invoiceSystemConnector == null && !OpenInvoiceSystemConnector())
             {
                 messages.Add("Nie można połączyć się z systemem księgowym.");
                 buttons.Insert(0, "SystemConfigureButton");
