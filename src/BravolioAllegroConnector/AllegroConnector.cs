@@ -39,7 +39,7 @@ namespace BravolioAllegroConnector
         private readonly string AuthUrl;
         private readonly string ClientId;
         private readonly string ClientSecret;
-        private static readonly HttpClient Client = new HttpClient();
+        private static readonly HttpClient Client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 
         public AllegroConnector(string apiUrl, string authUrl, string clientId, string clientSecret)
         {
