@@ -201,8 +201,8 @@ namespace FenraNex
             return true;
         }
 
-        private void FormExportButton_Click(object sender, EventArgs e) => ExportWithLimit(database.GetTable("form").FindAll<AllegroOrder>("checked <> 0"));
-        private void FormExportPageMenuItem_Click(object sender, EventArgs e) => ExportWithLimit(FormListView.Items.Cast<ListViewItem>().Select(i => (AllegroOrder)i.Tag).ToList());
+        private void FormExportButton_Click(object sender, EventArgs e) => ExportWithLimit(GetCheckedForms());
+        private void FormExportPageMenuItem_Click(object sender, EventArgs e) => ExportWithLimit(GetPageForms());
         private void FormExportFoundMenuItem_Click(object sender, EventArgs e) => ExportWithLimit(SelectForms(0, -1));
         private void FormExportStripButton_Click(object sender, EventArgs e) => ExportWithLimit(SelectedForm == null ? new List<AllegroOrder>() : new List<AllegroOrder> { SelectedForm });
         private void FormListViewExportMenuItem_Click(object sender, EventArgs e) => FormExportStripButton_Click(sender, e);
@@ -300,8 +300,8 @@ namespace FenraNex
             }
         }
 
-        private void PrintCheckedButton_Click(object sender, EventArgs e) => Print(database.GetTable("form").FindAll<AllegroOrder>("checked <> 0"));
-        private void PrintPageButton_Click(object sender, EventArgs e) => Print(FormListView.Items.Cast<ListViewItem>().Select(i => (AllegroOrder)i.Tag).ToList());
+        private void PrintCheckedButton_Click(object sender, EventArgs e) => Print(GetCheckedForms());
+        private void PrintPageButton_Click(object sender, EventArgs e) => Print(GetPageForms());
         private void PrintAllButton_Click(object sender, EventArgs e) => Print(SelectForms(0, -1));
     }
 }

@@ -6,8 +6,10 @@ using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using BravolioAllegroConnector;
+using BravolioAllegroConnector.Api.Responses.CheckoutForms;
 using BravolioCoreLinker;
 using BravolioCoreLinker.Database;
+using BravolioCoreLinker.Database.Models.Allegro;
 using BravolioCoreLinker.Database.Models.System;
 using BravolioCoreLinker.Utilities;
 
@@ -200,6 +202,43 @@ namespace FenraNex
         private void QueueTabPageResizeTimeout_Tick(object sender, EventArgs e) => FitColumnsOnce(sender, QueueListView);
         private void TaskListView_SizeChanged(object sender, EventArgs e) => RestartTimer(TaskTabPageResizeTimeout);
         private void TaskTabPageResizeTimeout_Tick(object sender, EventArgs e) => FitColumnsOnce(sender, TaskListView);
+
+        /// <summary>
+        /// Goes through every account's pages of an Allegro list, 100 rows at a time, until stop
+        /// says so; fetch gives the page at an offset and the list's total.
+        /// </summary>
+        private void ForEachAccountPage<T>(Func<bool> stop, Action<int> progress, Func<string, long, (List<T> Page, long Total)> fetch, Action<Account, T> action)
+        {
+            var accounts = database.GetTable("account").FindAll<Account>();
+            for (int i = 0; i < accounts.Count && !stop(); i++)
+            {
+                var account = accounts[i];
+                string token = GetAccessToken(account);
+                for (long offset = 0; !stop();)
+                {
+                    var (page, total) = fetch(token, offset);
+                    page.ForEach(row => action(account, row));
+                    offset += page.Count;
+                    if (page.Count == 0 || offset >= total)
+                    {
+                        break;
+                    }
+                }
+                progress((i + 1) * 100 / accounts.Count);
+            }
+        }
+
+        /// <summary>
+        /// The pages of an account's orders changed since from.
+        /// </summary>
+        private Func<string, long, (List<CheckoutForm>, long)> CheckoutFormPages(DateTime from)
+        {
+            return (token, offset) =>
+            {
+                var response = allegroConnector.GetCheckoutForms(token, from, offset, 100);
+                return (response.CheckoutForms, response.TotalCount);
+            };
+        }
 
         /// <summary>
         /// Records one run of a long job in the task table: its dates, duration, status and

@@ -84,35 +84,24 @@ namespace FenraNex
         internal string FetchItems(Action<int> progress)
         {
             var table = database.GetTable("item");
-            var accounts = database.GetTable("account").FindAll<Account>();
             int count = 0;
-            for (int i = 0; i < accounts.Count && !ItemTaskBreak; i++)
+            ForEachAccountPage(() => ItemTaskBreak, progress, (token, offset) =>
             {
-                string token = GetAccessToken(accounts[i]);
-                for (long offset = 0; !ItemTaskBreak;)
-                {
-                    var response = allegroConnector.GetOffers(token, offset, 100);
-                    foreach (var offer in response.Offers)
-                    {
-                        long id = long.Parse(offer.Id);
-                        var item = table.Find<Item>(id) ?? (Item)table.Create();
-                        item.Id = id;
-                        item.AccountId = accounts[i].Id;
-                        item.Title = offer.Name;
-                        item.Price = offer.SellingMode.Price.Value;
-                        item.Stock = offer.Stock.Available;
-                        item.StockAt = DateTime.UtcNow;
-                        item.Update(false);
-                        count++;
-                    }
-                    offset += response.Offers.Count;
-                    if (response.Offers.Count == 0 || offset >= response.TotalCount)
-                    {
-                        break;
-                    }
-                }
-                progress((i + 1) * 100 / accounts.Count);
-            }
+                var response = allegroConnector.GetOffers(token, offset, 100);
+                return (response.Offers, response.TotalCount);
+            }, (account, offer) =>
+            {
+                long id = long.Parse(offer.Id);
+                var item = table.Find<Item>(id) ?? (Item)table.Create();
+                item.Id = id;
+                item.AccountId = account.Id;
+                item.Title = offer.Name;
+                item.Price = offer.SellingMode.Price.Value;
+                item.Stock = offer.Stock.Available;
+                item.StockAt = DateTime.UtcNow;
+                item.Update(false);
+                count++;
+            });
             return "Pobrano aukcji: " + count;
         }
 

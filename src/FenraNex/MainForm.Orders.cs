@@ -196,27 +196,12 @@ namespace FenraNex
         internal string FetchForms(DateTime from, Action<int> progress)
         {
             DateTime started = DateTime.UtcNow;
-            var accounts = database.GetTable("account").FindAll<Account>();
             int count = 0;
-            for (int i = 0; i < accounts.Count && !FormTaskBreak; i++)
+            ForEachAccountPage(() => FormTaskBreak, progress, CheckoutFormPages(from), (account, checkoutForm) =>
             {
-                string token = GetAccessToken(accounts[i]);
-                for (long offset = 0; !FormTaskBreak;)
-                {
-                    var response = allegroConnector.GetCheckoutForms(token, from, offset, 100);
-                    foreach (var checkoutForm in response.CheckoutForms)
-                    {
-                        SaveCheckoutForm(accounts[i], checkoutForm);
-                        count++;
-                    }
-                    offset += response.CheckoutForms.Count;
-                    if (response.CheckoutForms.Count == 0 || offset >= response.TotalCount)
-                    {
-                        break;
-                    }
-                }
-                progress((i + 1) * 100 / accounts.Count);
-            }
+                SaveCheckoutForm(account, checkoutForm);
+                count++;
+            });
             if (!FormTaskBreak)
             {
                 Config.WriteValue("last_fetch", Utils.DateTimeToStringWithTime(started));
@@ -409,11 +394,24 @@ namespace FenraNex
         }
 
         /// <summary>
+        /// The marked orders of every page.
+        /// </summary>
+        private List<AllegroOrder> GetCheckedForms()
+        {
+            return database.GetTable("form").FindAll<AllegroOrder>("checked <> 0");
+        }
+
+        private List<AllegroOrder> GetPageForms()
+        {
+            return FormListView.Items.Cast<ListViewItem>().Select(i => (AllegroOrder)i.Tag).ToList();
+        }
+
+        /// <summary>
         /// The marked orders of every page, or the selected one when none is marked.
         /// </summary>
         internal List<AllegroOrder> GetTargetForms()
         {
-            var forms = database.GetTable("form").FindAll<AllegroOrder>("checked <> 0");
+            var forms = GetCheckedForms();
             if (forms.Count == 0 && SelectedForm != null)
             {
                 forms.Add(SelectedForm);

@@ -126,11 +126,11 @@ namespace FenraNex
             RefreshQueue();
         }
 
-        private void QueueShowNewButton_CheckedChanged(object sender, EventArgs e) => QueueFilterChanged(sender);
-        private void QueueShowProceedButton_CheckedChanged(object sender, EventArgs e) => QueueFilterChanged(sender);
-        private void QueueShowErrorButton_CheckedChanged(object sender, EventArgs e) => QueueFilterChanged(sender);
+        private void QueueShowNewButton_CheckedChanged(object sender, EventArgs e) => QueueFilterChanged();
+        private void QueueShowProceedButton_CheckedChanged(object sender, EventArgs e) => QueueFilterChanged();
+        private void QueueShowErrorButton_CheckedChanged(object sender, EventArgs e) => QueueFilterChanged();
 
-        private void QueueFilterChanged(object sender)
+        private void QueueFilterChanged()
         {
             QueuePage = 1;
             RefreshQueue();

@@ -6,7 +6,6 @@ using BravolioCoreLinker.BillingSystem.Forms;
 using BravolioCoreLinker.Database.Models.Allegro;
 using BravolioCoreLinker.PaymentMethods;
 using BravolioCoreLinker.Utilities;
-using BravolioAllegroConnector.Api.Responses.CheckoutForms;
 
 namespace FenraNex
 {
@@ -249,34 +248,20 @@ namespace FenraNex
         internal string FetchPaymentMethods(DateTime from, Action<int> progress)
         {
             var table = database.GetTable("payment_method");
-            var accounts = database.GetTable("account").FindAll<Account>();
             int added = 0;
-            for (int i = 0; i < accounts.Count && !PaymentMethodTaskBreak; i++)
+            ForEachAccountPage(() => PaymentMethodTaskBreak, progress, CheckoutFormPages(from), (account, checkoutForm) =>
             {
-                string token = GetAccessToken(accounts[i]);
-                for (long offset = 0; !PaymentMethodTaskBreak;)
+                var payment = checkoutForm.Payment;
+                string provider = payment?.Provider ?? "";
+                if (payment?.Type != null && table.FindOne<PaymentMethod>("type = @p0 AND name = @p1", payment.Type, provider) == null)
                 {
-                    CheckoutFormsResponse response = allegroConnector.GetCheckoutForms(token, from, offset, 100);
-                    foreach (var payment in response.CheckoutForms.Select(f => f.Payment).Where(p => p != null && p.Type != null))
-                    {
-                        string provider = payment.Provider ?? "";
-                        if (table.FindOne<PaymentMethod>("type = @p0 AND name = @p1", payment.Type, provider) == null)
-                        {
-                            var method = (PaymentMethod)table.Create();
-                            method.Type = payment.Type;
-                            method.Name = provider;
-                            method.Update(false);
-                            added++;
-                        }
-                    }
-                    offset += response.CheckoutForms.Count;
-                    if (response.CheckoutForms.Count == 0 || offset >= response.TotalCount)
-                    {
-                        break;
-                    }
+                    var method = (PaymentMethod)table.Create();
+                    method.Type = payment.Type;
+                    method.Name = provider;
+                    method.Update(false);
+                    added++;
                 }
-                progress((i + 1) * 100 / accounts.Count);
-            }
+            });
             return "Nowe formy płatności: " + added;
         }
 
