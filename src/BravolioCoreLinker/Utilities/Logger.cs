@@ -19,7 +19,6 @@ namespace BravolioCoreLinker.Utilities
         public static void Debug(string source, string message) => Write(DEBUG, source, message);
         public static void Info(string source, string message) => Write(INFO, source, message);
         public static void Warning(string source, string message) => Write(WARNING, source, message);
-        public static void Error(string source, string message) => Write(ERROR, source, message);
         public static void Error(string source, Exception ex) => Write(ERROR, source, ex.ToString());
 
         public static string GetPath(DateTime day)
