@@ -33,7 +33,7 @@ namespace FenraNex
             FormFilterAccountComboBox.Items.AddRange(AccountListView.Items.Cast<ListViewItem>().Select(i => (object)i.Text).ToArray());
             FormFilterAccountComboBox.SelectedItem = FormFilterAccountComboBox.Items.Contains(Filters.Account) ? Filters.Account : "Wszystkie";
             UpdateUsageLabels();
-            UpdateConnectorStatus();
+            UpdateAllegroStatus();
         }
 
         private void UpdateUsageLabels()
@@ -200,9 +200,9 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// Shows in the status bar whether each connection works.
+        /// Shows in the status bar whether the accounts' connection to Allegro works.
         /// </summary>
-        private void UpdateConnectorStatus()
+        private void UpdateAllegroStatus()
         {
             bool allegro = false;
             foreach (var account in database.GetTable("account").FindAll<Account>())
@@ -218,6 +218,13 @@ namespace FenraNex
                 }
             }
             AllegroConnectorStatusLabel.Text = "Allegro.pl: " + (allegro ? "połączono" : "brak połączenia");
+        }
+
+        /// <summary>
+        /// Shows in the status bar whether the accounting system is open and a courier is set up.
+        /// </summary>
+        private void UpdateConnectorStatus()
+        {
             InvoiceSystemConnectorStatusLabel.Text = "System księgowy: " + (invoiceSystemConnector != null ? "połączono" : "brak połączenia");
             CourierConnectorStatusLabel.Text = "Kurier: " + (CourierListView.Items.Count > 0 ? "skonfigurowano" : "brak");
         }
@@ -253,6 +260,7 @@ namespace FenraNex
                 SystemListView.Items.Add(new ListViewItem(new[] { system.Name, system.Version, system.CompanyName, system.VatId }) { Tag = system });
             }
             UpdateUsageLabels();
+            UpdateConnectorStatus();
         }
 
         private void SystemAddButton_Click(object sender, EventArgs e)
@@ -279,7 +287,6 @@ namespace FenraNex
                 ShowError(ex);
             }
             RefreshSystems();
-            UpdateConnectorStatus();
         }
 
         /// <summary>
@@ -339,7 +346,6 @@ namespace FenraNex
         {
             OpenInvoiceSystemConnector();
             RefreshSystems();
-            UpdateConnectorStatus();
         }
 
         private void SystemTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
@@ -369,6 +375,7 @@ namespace FenraNex
                 CourierListView.Items.Add(new ListViewItem(courier.Name + " (" + courier.Login + ")") { Tag = courier });
             }
             UpdateUsageLabels();
+            UpdateConnectorStatus();
         }
 
         private void CourierAddButton_Click(object sender, EventArgs e)
@@ -403,7 +410,6 @@ namespace FenraNex
                 ShowError(ex);
             }
             RefreshCouriers();
-            UpdateConnectorStatus();
         }
 
         /// <summary>
@@ -445,7 +451,6 @@ namespace FenraNex
         private void CourierRefreshButton_Click(object sender, EventArgs e)
         {
             RefreshCouriers();
-            UpdateConnectorStatus();
         }
 
         private void CourierTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
