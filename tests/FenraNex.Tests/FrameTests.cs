@@ -38,9 +38,9 @@ namespace FenraNex.Tests
             string marker = Guid.NewGuid().ToString("N");
             Logger.Info("Test", "info " + marker);
             Logger.Warning("Test", "warning " + marker);
-            Logger.Error("Test", "error " + marker);
-            var level = (ComboBox)typeof(MainForm).GetField("LogLevelComboBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-            var text = (TextBox)typeof(MainForm).GetField("LogTextBox", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            Logger.Error("Test", new InvalidOperationException("error " + marker));
+            var level = Stubs.Field<ComboBox>(form, "LogLevelComboBox");
+            var text = Stubs.Field<TextBox>(form, "LogTextBox");
 
             level.SelectedIndex = 2;
             form.LoadLog();
@@ -133,7 +133,7 @@ namespace FenraNex.Tests
                         System.Threading.Thread.Sleep(100);
                     }
                     form.LoadAbout();
-                    var label = (Label)typeof(MainForm).GetField("AboutNewVersionLabel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+                    var label = Stubs.Field<Label>(form, "AboutNewVersionLabel");
                     Assert.Equal("Dostępna jest nowa wersja: 9.99.999", label.Text);
                 }
                 finally

@@ -69,16 +69,15 @@ namespace FenraNex.Tests
             var form = ItemsForm();
             Link(7000000001, "KUB-300", 1, 29.99f);
             Link(7000000002, "KUB-300", 2, 25f);
-            T Control<T>(string name) => (T)typeof(MainForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
-            string Listed() => string.Join(",", Control<System.Windows.Forms.ListView>("ItemListView").Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).OrderBy(t => t));
+            string Listed() => string.Join(",", Stubs.Field<System.Windows.Forms.ListView>(form, "ItemListView").Items.Cast<System.Windows.Forms.ListViewItem>().Select(i => i.Text).OrderBy(t => t));
 
-            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusNewButton").Checked = true;
+            Stubs.Field<System.Windows.Forms.ToolStripButton>(form, "ItemFilterStatusNewButton").Checked = true;
             Assert.Equal("7000000003,7000000101", Listed());
-            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusNewButton").Checked = false;
-            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusLinkedButton").Checked = true;
+            Stubs.Field<System.Windows.Forms.ToolStripButton>(form, "ItemFilterStatusNewButton").Checked = false;
+            Stubs.Field<System.Windows.Forms.ToolStripButton>(form, "ItemFilterStatusLinkedButton").Checked = true;
             Assert.Equal("7000000001,7000000002", Listed());
-            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusLinkedButton").Checked = false;
-            Control<System.Windows.Forms.ToolStripButton>("ItemFilterStatusWorthButton").Checked = true;
+            Stubs.Field<System.Windows.Forms.ToolStripButton>(form, "ItemFilterStatusLinkedButton").Checked = false;
+            Stubs.Field<System.Windows.Forms.ToolStripButton>(form, "ItemFilterStatusWorthButton").Checked = true;
             Assert.Equal("7000000002", Listed());
         }
 

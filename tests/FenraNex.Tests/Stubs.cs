@@ -72,6 +72,14 @@ namespace FenraNex.Tests
             return system;
         }
 
+        /// <summary>
+        /// One of the window's private fields, such as a control.
+        /// </summary>
+        public static T Field<T>(MainForm form, string name)
+        {
+            return (T)typeof(MainForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
         public static string Get(string path)
         {
             return Http.GetStringAsync(path).Result;
