@@ -141,8 +141,8 @@ namespace FenraNex
             {
                 Reference = form.Number,
                 Document = form.Document,
-                Buyer = form.Buyer,
-                Email = form.Email,
+                Buyer = form.BuyerLogin,
+                Email = form.BuyerEmail,
                 InvoiceData = form.InvoiceData,
                 ShipmentAddress = form.ShipmentAddress,
                 Amount = form.Amount

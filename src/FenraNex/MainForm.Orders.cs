@@ -39,7 +39,6 @@ namespace FenraNex
         /// <summary>
         /// The list's columns, in the designer's order, as the form table names them for sorting.
         /// </summary>
-        private static readonly string[] FormColumns = { "number", "buyer", "email", "status", "shipment_name", "payment_provider", "payment_status", "amount", "date_init", "date_recv", "created_at", "exported_at", "finished_at" };
 
         /// <summary>
         /// Puts one CheckOnClick button per status where the toolbar's 'Status:' label stands and
@@ -73,8 +72,8 @@ namespace FenraNex
 
         private static string In(List<object> args, IEnumerable<string> values)
         {
-            var names = values.Select(v => P(args, v)).ToList();
-            return names.Count == 0 ? "0 = 1" : "IN (" + string.Join(", ", names) + ")";
+            // SQLite takes an empty list, which no row matches.
+            return "IN (" + string.Join(", ", values.Select(v => P(args, v))) + ")";
         }
 
         /// <summary>
@@ -113,7 +112,7 @@ namespace FenraNex
             if (Filters.FormPhrase.Trim() != "")
             {
                 string p = P(args, Like(Filters.FormPhrase));
-                where += " AND (number LIKE " + p + " OR buyer LIKE " + p + " OR email LIKE " + p + " OR shipment_name LIKE " + p + " OR shipment_address LIKE " + p
+                where += " AND (number LIKE " + p + " OR buyer_login LIKE " + p + " OR buyer_email LIKE " + p + " OR shipment_name LIKE " + p + " OR shipment_address LIKE " + p
                     + " OR invoice_data LIKE " + p + " OR order_code LIKE " + p + " OR invoice_number LIKE " + p + " OR notice LIKE " + p + ")";
             }
             return where;
@@ -121,8 +120,16 @@ namespace FenraNex
 
         private string FormOrderBy()
         {
-            string column = FormColumns.Contains(Filters.FormOrderByColumn) || Filters.FormOrderByColumn == "created_at" ? Filters.FormOrderByColumn : "created_at";
+            string column = SortColumn(FormListView, Filters.FormOrderByColumn) ?? "created_at";
             return column + (Filters.FormOrderByType == "ASC" ? " ASC" : " DESC") + ", id DESC";
+        }
+
+        /// <summary>
+        /// The saved sort column when one of the list's headers names it in its Tag.
+        /// </summary>
+        private static string SortColumn(ListView list, string column)
+        {
+            return list.Columns.Cast<ColumnHeader>().Any(header => column != null && (string)header.Tag == column) ? column : null;
         }
 
         internal List<AllegroOrder> SelectForms(long offset, long limit)
@@ -147,7 +154,7 @@ namespace FenraNex
             {
                 FormListView.Items.Add(new ListViewItem(new[]
                 {
-                    form.Number, form.Buyer, form.Email, FormStatusNames.TryGetValue(form.Status, out string status) ? status : form.Status,
+                    form.Number, form.BuyerLogin, form.BuyerEmail, FormStatusNames.TryGetValue(form.Status, out string status) ? status : form.Status,
                     form.ShipmentName, PaymentMethodTypes.GetName(form.PaymentType, form.PaymentProvider), form.PaymentStatus, form.Amount.ToString("F2"),
                     Date(form.DateInit), Date(form.Status == AllegroOrder.STATUS_CANCELED ? form.DateCancel : form.DateRecv), Date(form.CreatedAt), Date(form.ExportedAt), Date(form.FinishedAt)
                 }) { Tag = form, Checked = form.Checked != 0 });
@@ -244,8 +251,8 @@ namespace FenraNex
             form.AccountId = account.Id;
             form.AccountLogin = account.Login;
             var buyer = checkoutForm.Buyer ?? new Buyer();
-            form.Buyer = buyer.Login ?? "";
-            form.Email = buyer.Email ?? "";
+            form.BuyerLogin = buyer.Login ?? "";
+            form.BuyerEmail = buyer.Email ?? "";
             form.BuyerData = buyer.ToString();
             form.MsgToSeller = checkoutForm.MessageToSeller ?? "";
             var delivery = checkoutForm.Delivery ?? new Delivery();
@@ -263,7 +270,8 @@ namespace FenraNex
             var invoice = checkoutForm.Invoice;
             var company = invoice?.Address?.Company;
             form.Document = invoice == null || !invoice.Required ? Order.DOCUMENT_RECEIPT : !string.IsNullOrEmpty(company?.TaxId) ? Order.DOCUMENT_INVOICE : Order.DOCUMENT_INVOICE_PERSONAL;
-            form.InvoiceData = invoice == null || !invoice.Required ? "" : (company != null ? company.Name + "\r\nNIP: " + company.TaxId + "\r\n" : "") + invoice.Address;
+            form.InvoiceData = invoice == null || !invoice.Required ? "" : (company != null ? company.Name + "\r\nNIP: " + company.TaxId + "\r\n" : "")
+                + (invoice.Address?.NaturalPerson != null ? invoice.Address.NaturalPerson + "\r\n" : "") + invoice.Address;
             form.UpdatedAt = checkoutForm.UpdatedAt;
             form.Items = (checkoutForm.LineItems ?? new List<LineItem>()).Select(l => new FormItem { ItemId = long.Parse(l.Offer.Id), Title = l.Offer.Name ?? "", Price = l.Price?.Value ?? 0, Quantity = l.Quantity }).ToList();
             form.DateInit = checkoutForm.LineItems != null && checkoutForm.LineItems.Count > 0 ? checkoutForm.LineItems.Min(l => l.BoughtAt) : checkoutForm.UpdatedAt;
@@ -359,7 +367,10 @@ namespace FenraNex
 
         private void FormListView_ColumnClick(object sender, ColumnClickEventArgs e)
         {
-            string column = FormColumns[e.Column];
+            if (!(FormListView.Columns[e.Column].Tag is string column))
+            {
+                return;
+            }
             Filters.FormOrderByType = Filters.FormOrderByColumn == column && Filters.FormOrderByType == "DESC" ? "ASC" : "DESC";
             Filters.FormOrderByColumn = column;
             RefreshForms();
@@ -474,7 +485,7 @@ namespace FenraNex
         {
             form?.LoadRelations();
             FormNumberTextBox.Text = form?.Number ?? "";
-            FormBuyerTextBox.Text = form == null ? "" : form.Buyer + " <" + form.Email + ">";
+            FormBuyerTextBox.Text = form == null ? "" : form.BuyerLogin + " <" + form.BuyerEmail + ">";
             FormShipmentAddressTextBox.Text = form?.BuyerData ?? "";
             FormGdAddressTextBox.Text = form == null ? "" : (form.ShipmentAddress + "\r\n" + form.GdAddress).Trim();
             FormInvoiceDataTextBox.Text = form?.InvoiceData ?? "";
@@ -532,7 +543,7 @@ namespace FenraNex
             if (SelectedForm != null && SelectedForm.Notice != FormNoticeTextBox.Text)
             {
                 SelectedForm.Notice = FormNoticeTextBox.Text;
-                SelectedForm.Update(false);
+                database.Execute("UPDATE form SET notice = @p0 WHERE id = @p1", SelectedForm.Notice, SelectedForm.Id);
             }
         }
 

@@ -18,15 +18,14 @@ namespace FenraNex
         private long TaskPage = 1;
         private string QueueOrderByColumn = "updated_at";
         private string QueueOrderByType = "DESC";
-        private static readonly string[] QueueColumns = { "updated_at", "next_run_at", "status", "action", "object1", "object2", "message" };
         private static readonly TimeSpan QueueRetryDelay = TimeSpan.FromMinutes(5);
 
         internal void AddQueueEntry(string action, string object1, string object2)
         {
             var entry = (QueueEntry)database.GetTable("queue").Create();
             entry.Action = action;
-            entry.Object1 = object1;
-            entry.Object2 = object2;
+            entry.Object1Id = object1;
+            entry.Object2Id = object2;
             entry.UpdatedAt = entry.NextRunAt = DateTime.UtcNow;
             entry.Update(false);
             QueueWakeEvent.Set();
@@ -64,14 +63,14 @@ namespace FenraNex
                 {
                     if (entry.Action == QueueEntry.ACTION_FULFILLMENT_STATUS)
                     {
-                        var form = database.GetTable("form").FindOne<AllegroOrder>("number = @p0", entry.Object1);
-                        allegroConnector.SetFulfillmentStatus(GetAccessToken(GetFormAccount(form)), form.Number, entry.Object2);
+                        var form = database.GetTable("form").FindOne<AllegroOrder>("number = @p0", entry.Object1Id);
+                        allegroConnector.SetFulfillmentStatus(GetAccessToken(GetFormAccount(form)), form.Number, entry.Object2Id);
                     }
                     else if (entry.Action == QueueEntry.ACTION_STOCK)
                     {
-                        var item = database.GetTable("item").Find<Item>(long.Parse(entry.Object1));
+                        var item = database.GetTable("item").Find<Item>(long.Parse(entry.Object1Id));
                         var account = database.GetTable("account").Find<Account>(item.AccountId);
-                        allegroConnector.SetOfferStock(GetAccessToken(account), entry.Object1, long.Parse(entry.Object2));
+                        allegroConnector.SetOfferStock(GetAccessToken(account), entry.Object1Id, long.Parse(entry.Object2Id));
                     }
                     entry.Status = QueueEntry.STATUS_PROCEED;
                     entry.Message = "";
@@ -79,7 +78,7 @@ namespace FenraNex
                 catch (Exception ex)
                 {
                     var error = ex is AggregateException ? ex.GetBaseException() : ex;
-                    Logger.Warning(GetType().Name, "Kolejka " + entry.Action + " " + entry.Object1 + ": " + error.Message);
+                    Logger.Warning(GetType().Name, "Kolejka " + entry.Action + " " + entry.Object1Id + ": " + error.Message);
                     entry.Status = QueueEntry.STATUS_ERROR;
                     entry.Message = error.Message;
                     entry.NextRunAt = DateTime.UtcNow + QueueRetryDelay;
@@ -114,15 +113,19 @@ namespace FenraNex
             QueueListView.Items.Clear();
             foreach (var entry in table.Select<QueueEntry>(where, QueueOrderByColumn + " " + QueueOrderByType + ", id DESC", (QueuePage - 1) * QueuePageSize, QueuePageSize, args.ToArray()))
             {
-                QueueListView.Items.Add(new ListViewItem(new[] { Date(entry.UpdatedAt), Date(entry.NextRunAt), entry.Status, entry.Action, entry.Object1, entry.Object2, entry.Message }) { Tag = entry });
+                QueueListView.Items.Add(new ListViewItem(new[] { Date(entry.UpdatedAt), Date(entry.NextRunAt), entry.Status, entry.Action, entry.Object1Id, entry.Object2Id, entry.Message }) { Tag = entry });
             }
             ShowPagination(QueuePaginationLabel, QueuePage, QueueMaxPage, QueueTotalCount);
         }
 
         private void QueueListView_ColumnClick(object sender, ColumnClickEventArgs e)
         {
-            QueueOrderByType = QueueOrderByColumn == QueueColumns[e.Column] && QueueOrderByType == "DESC" ? "ASC" : "DESC";
-            QueueOrderByColumn = QueueColumns[e.Column];
+            if (!(QueueListView.Columns[e.Column].Tag is string column))
+            {
+                return;
+            }
+            QueueOrderByType = QueueOrderByColumn == column && QueueOrderByType == "DESC" ? "ASC" : "DESC";
+            QueueOrderByColumn = column;
             RefreshQueue();
         }
 

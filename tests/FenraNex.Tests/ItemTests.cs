@@ -109,7 +109,7 @@ namespace FenraNex.Tests
             Assert.Equal((long)Accounting.GetStocks(new[] { "KUB-300" })["KUB-300"] / 2, mugs.Stock);
             Assert.Equal(2, Db.GetTable("item").Find<Item>(7000000101).Stock);
             var entry = Db.GetTable("queue").FindAll<QueueEntry>().Single();
-            Assert.Equal("7000000001", entry.Object1);
+            Assert.Equal("7000000001", entry.Object1Id);
 
             form.ProcessQueue();
             var account = Db.GetTable("account").FindOne<Account>("login = 'sklep-alfa'");

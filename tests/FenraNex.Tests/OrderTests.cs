@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Net.Http;
+using System.Windows.Forms;
 using BravolioAllegroConnector.Api.Responses.Orders;
 using BravolioCoreLinker.Database;
 using BravolioCoreLinker.Database.Models.Allegro;
@@ -17,6 +18,11 @@ namespace FenraNex.Tests
         private static Table Forms => DatabaseFactory.GetInstance().GetTable("form");
 
         private static AllegroOrder Find(string number) => Forms.FindOne<AllegroOrder>("number = @p0", number);
+
+        private static void Invoke(MainForm form, string handler, EventArgs e)
+        {
+            typeof(MainForm).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, e });
+        }
 
         private static MainForm FetchedForm()
         {
@@ -56,6 +62,7 @@ namespace FenraNex.Tests
             Assert.Contains("KRA01M", paid.GdAddress);
             Assert.Equal("invoice", Find("a1b2c3d4-0002").Document);
             Assert.Equal("invoice_personal", Find("a1b2c3d4-0003").Document);
+            Assert.StartsWith("Anna Nowak\r\nLeśna 3", Find("a1b2c3d4-0003").InvoiceData);
             Assert.Equal(AllegroOrder.STATUS_INCOMPLETE, Find("a1b2c3d4-0004").Status);
             Assert.Equal(AllegroOrder.STATUS_CANCELED, Find("a1b2c3d4-0005").Status);
         }
@@ -92,7 +99,50 @@ namespace FenraNex.Tests
             Assert.Empty(form.SelectForms(0, -1));
             Filters.Load("{\"Account\":\"Wszystkie\",\"FormOrderByColumn\":\"amount\",\"FormOrderByType\":\"ASC\"}");
             Assert.Equal("a1b2c3d4-0004", form.SelectForms(0, 1).Single().Number);
+            Filters.Load("{\"FormFilterStatus\":[]}");
+            form.RefreshForms();
+            Assert.Empty(Stubs.Field<ListView>(form, "FormListView").Items);
             Filters.Load("{\"FormOrderByColumn\":\"created_at\",\"FormOrderByType\":\"DESC\",\"FormFilterStatus\":[\"new\",\"packed\",\"incomplete\",\"exported\",\"invoicing\"]}");
+        }
+
+        [Fact]
+        public void ListsSortByTheClickedHeadersTagAndHeadersWithoutOneDoNotSort()
+        {
+            var form = FetchedForm();
+            Filters.Load("{\"FormFilterStatus\":[\"new\",\"incomplete\",\"canceled\"],\"FormFilterPayment\":[],\"FormFilterDocument\":[],\"FormPhrase\":\"\",\"Account\":\"Wszystkie\"}");
+            void ClickHeader(string list, string header) => Invoke(form, list + "_ColumnClick", new ColumnClickEventArgs(
+                Stubs.Field<ListView>(form, list).Columns.IndexOf(Stubs.Field<ColumnHeader>(form, header))));
+            ClickHeader("FormListView", "FormListViewDateRecvColumnHeader");
+            Assert.Equal("a1b2c3d4-0005", form.SelectForms(0, 1).Single().Number);
+            ClickHeader("FormListView", "FormListViewStatusColumnHeader");
+            Assert.Equal("a1b2c3d4-0005", form.SelectForms(0, 1).Single().Number);
+
+            form.AddQueueEntry(QueueEntry.ACTION_STOCK, "a", "1");
+            form.AddQueueEntry(QueueEntry.ACTION_STOCK, "b", "1");
+            var queue = Stubs.Field<ListView>(form, "QueueListView");
+            ClickHeader("QueueListView", "columnHeader29");
+            ClickHeader("QueueListView", "columnHeader29");
+            Assert.Equal("a", queue.Items[0].SubItems[4].Text);
+            ClickHeader("QueueListView", "columnHeader32");
+            Assert.Equal("a", queue.Items[0].SubItems[4].Text);
+            Filters.Load("{\"FormOrderByColumn\":\"created_at\",\"FormFilterStatus\":[\"new\",\"packed\",\"incomplete\",\"exported\",\"invoicing\"]}");
+        }
+
+        [Fact]
+        public void LeavingTheNoteBoxStoresTheNoteAndKeepsTheNewStatus()
+        {
+            var form = FetchedForm();
+            form.RefreshForms();
+            var list = Stubs.Field<ListView>(form, "FormListView");
+            Assert.NotEqual(IntPtr.Zero, list.Handle);
+            var item = list.Items.Cast<ListViewItem>().First(i => ((AllegroOrder)i.Tag).Number == "a1b2c3d4-0001");
+            item.Selected = item.Checked = true;
+            Invoke(form, "FormListView_SelectedIndexChanged", EventArgs.Empty);
+            Invoke(form, "FormStatusPackageStripButton_Click", EventArgs.Empty);
+            Stubs.Field<TextBox>(form, "FormNoticeTextBox").Text = "Zadzwonić przed wysyłką";
+            Invoke(form, "textBox12_Leave", EventArgs.Empty);
+            Assert.Equal(AllegroOrder.STATUS_PACKED, Find("a1b2c3d4-0001").Status);
+            Assert.Equal("Zadzwonić przed wysyłką", Find("a1b2c3d4-0001").Notice);
         }
 
         [Fact]
@@ -100,9 +150,8 @@ namespace FenraNex.Tests
         {
             var form = FetchedForm();
             Filters.Load("{\"FormFilterStatus\":[\"new\",\"incomplete\"],\"FormFilterPayment\":[],\"FormFilterDocument\":[],\"FormPhrase\":\"\",\"Account\":\"Wszystkie\"}");
-            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
-            typeof(MainForm).GetField("FormPageSize", flags).SetValue(form, 2L);
-            void Click(string handler) => typeof(MainForm).GetMethod(handler, flags).Invoke(form, new object[] { form, EventArgs.Empty });
+            typeof(MainForm).GetField("FormPageSize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, 2L);
+            void Click(string handler) => Invoke(form, handler, EventArgs.Empty);
 
             form.RefreshForms();
             Click("FormSelectAllButton_Click");

@@ -71,7 +71,7 @@ namespace BravolioCoreLinker.Database
                 var model = (T)Create();
                 foreach (var column in Columns)
                 {
-                    if (row.TryGetValue(column.Key, out object value) && value != null)
+                    if (row.TryGetValue(column.Key, out object value) && (value != null || column.Value.PropertyType == typeof(DateTime)))
                     {
                         column.Value.SetValue(model, FromDatabase(value, column.Value.PropertyType));
                     }
@@ -104,14 +104,15 @@ namespace BravolioCoreLinker.Database
 
         private static object ToDatabase(object value)
         {
-            return value is DateTime date ? Utils.DateTimeToStringWithTime(date) : value;
+            // A date not set (Utils.UTCStartDate or earlier) is stored as NULL, which COALESCE passes over.
+            return value is DateTime date ? (date <= Utils.UTCStartDate ? null : Utils.DateTimeToStringWithTime(date)) : value;
         }
 
         private static object FromDatabase(object value, Type type)
         {
             if (type == typeof(DateTime))
             {
-                return Utils.StringToDateTime(value.ToString());
+                return Utils.StringToDateTime(value?.ToString());
             }
             return Convert.ChangeType(value, type, System.Globalization.CultureInfo.InvariantCulture);
         }

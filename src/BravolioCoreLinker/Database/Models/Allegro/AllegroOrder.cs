@@ -19,8 +19,8 @@ namespace BravolioCoreLinker.Database.Models.Allegro
         public string Number { get; set; } = "";
         public long AccountId { get; set; }
         public string AccountLogin { get; set; } = "";
-        public string Buyer { get; set; } = "";
-        public string Email { get; set; } = "";
+        public string BuyerLogin { get; set; } = "";
+        public string BuyerEmail { get; set; } = "";
         public string BuyerData { get; set; } = "";
         public string Status { get; set; } = STATUS_INCOMPLETE;
         public DateTime StatusAt { get; set; }

@@ -14,8 +14,8 @@ namespace BravolioCoreLinker.Database.Models.System
         public const string ACTION_STOCK = "stock";
 
         public string Action { get; set; } = "";
-        public string Object1 { get; set; } = "";
-        public string Object2 { get; set; } = "";
+        public string Object1Id { get; set; } = "";
+        public string Object2Id { get; set; } = "";
         public string Status { get; set; } = STATUS_NEW;
         public DateTime UpdatedAt { get; set; }
         public DateTime NextRunAt { get; set; }
