@@ -60,7 +60,7 @@ namespace FenraNex
         private void FormListViewStatusCanceledMenuItem_Click(object sender, EventArgs e) => ChangeStatus(AllegroOrder.STATUS_CANCELED);
         private void FormListViewStatusNewMenuItem_Click(object sender, EventArgs e) => ChangeStatus(AllegroOrder.STATUS_NEW);
 
-        private static bool IsExportable(AllegroOrder form) => form.Status == AllegroOrder.STATUS_NEW || form.Status == AllegroOrder.STATUS_PACKED;
+        private static bool IsExportable(AllegroOrder form) => (form.Status == AllegroOrder.STATUS_NEW || form.Status == AllegroOrder.STATUS_PACKED) && !IsExported(form);
         private static bool IsExported(AllegroOrder form) => form.OrderCode != "";
 
         private void FormListViewContextMenuStrip_Opening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -279,11 +279,11 @@ namespace FenraNex
         private void FormListViewFileMenuItem_Click(object sender, EventArgs e) => FormFileStripButton_Click(sender, e);
 
         /// <summary>
-        /// Has the accounting system print the exported orders' documents.
+        /// Has the accounting system print the documents of the orders that have one issued.
         /// </summary>
         internal int PrintForms(List<AllegroOrder> forms)
         {
-            var exported = forms.Where(IsExported).ToList();
+            var exported = forms.Where(f => f.InvoiceNumber != "").ToList();
             exported.ForEach(f => invoiceSystemConnector.PrintDocument(f.OrderCode));
             return exported.Count;
         }

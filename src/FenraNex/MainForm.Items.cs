@@ -339,6 +339,7 @@ namespace FenraNex
             foreach (var item in items)
             {
                 long stock = item.Products.Min(p => p.Quantity > 0 && stocks.TryGetValue(p.ProductCode, out float s) ? (long)Math.Floor(s / p.Quantity) : 0);
+                stock = Math.Max(stock, 0);
                 if (stock != item.Stock && item.StockSynch != 0)
                 {
                     AddQueueEntry(QueueEntry.ACTION_STOCK, item.Id.ToString(), stock.ToString());

@@ -20,8 +20,12 @@ namespace FenraNex
         private string QueueOrderByType = "DESC";
         private static readonly TimeSpan QueueRetryDelay = TimeSpan.FromMinutes(5);
 
+        /// <summary>
+        /// Queues the action for the object; its older waiting or failed entries give way to it.
+        /// </summary>
         internal void AddQueueEntry(string action, string object1, string object2)
         {
+            database.Execute("DELETE FROM queue WHERE action = @p0 AND object1_id = @p1 AND status IN (@p2, @p3)", action, object1, QueueEntry.STATUS_NEW, QueueEntry.STATUS_ERROR);
             var entry = (QueueEntry)database.GetTable("queue").Create();
             entry.Action = action;
             entry.Object1Id = object1;

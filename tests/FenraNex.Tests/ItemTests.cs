@@ -101,17 +101,19 @@ namespace FenraNex.Tests
             var form = ItemsForm();
             Link(7000000001, "KUB-300", 2, 15f);
             Link(7000000101, "LAMP-LED", 1, 119f);
-            Db.Execute("UPDATE item SET stock_synch = 1, stock = -1 WHERE id = 7000000001");
+            Link(7000000003, "KIE-WIN", 1, 24f);
+            Db.Execute("UPDATE item SET stock_synch = 1, stock = -1 WHERE id IN (7000000001, 7000000003)");
 
             form.UpdateStocks();
 
             var mugs = Db.GetTable("item").Find<Item>(7000000001);
             Assert.Equal((long)Accounting.GetStocks(new[] { "KUB-300" })["KUB-300"] / 2, mugs.Stock);
             Assert.Equal(2, Db.GetTable("item").Find<Item>(7000000101).Stock);
-            var entry = Db.GetTable("queue").FindAll<QueueEntry>().Single();
-            Assert.Equal("7000000001", entry.Object1Id);
+            Assert.Equal(0, Db.GetTable("item").Find<Item>(7000000003).Stock);
+            Assert.Equal(new[] { "7000000001", "7000000003" }, Db.GetTable("queue").FindAll<QueueEntry>().Select(e => e.Object1Id));
 
-            form.ProcessQueue();
+            Assert.Equal(2, form.ProcessQueue());
+            Assert.Equal(0, Db.GetTable("queue").Count("status <> 'proceed'"));
             var account = Db.GetTable("account").FindOne<Account>("login = 'sklep-alfa'");
             var offer = Stubs.Allegro.GetOffers(form.GetAccessToken(account), 0, 10).Offers.Single(o => o.Id == "7000000001");
             Assert.Equal(mugs.Stock, offer.Stock.Available);

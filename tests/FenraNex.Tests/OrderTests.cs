@@ -182,7 +182,12 @@ namespace FenraNex.Tests
             Assert.Equal(AllegroOrder.STATUS_INVOICING, order.Status);
             Assert.StartsWith("PAR/", order.InvoiceNumber);
             Assert.Contains("KUB-300", File.ReadAllText(form.SaveFormDocument(order)));
-            Assert.Equal(1, form.PrintForms(new List<AllegroOrder> { order }));
+            Assert.True(form.ExportForm(Find("a1b2c3d4-0003")));
+            Assert.Equal(1, form.PrintForms(new List<AllegroOrder> { Find("a1b2c3d4-0003"), order }));
+
+            form.SetFormStatus(new List<AllegroOrder> { order }, AllegroOrder.STATUS_PACKED);
+            Assert.Equal("Wyeksportowano zamówień: 0", form.ExportForms(new List<AllegroOrder> { Find("a1b2c3d4-0001") }, 10));
+            Assert.Equal(order.OrderCode, Find("a1b2c3d4-0001").OrderCode);
         }
 
         [Fact]
@@ -234,6 +239,9 @@ namespace FenraNex.Tests
             Assert.Equal("Nie można zmienić statusu anulowanego zamówienia.", entry.Message);
             Assert.True(entry.NextRunAt > DateTime.UtcNow);
             Assert.Equal(0, form.ProcessQueue());
+
+            form.SetFormStatus(new List<AllegroOrder> { Find("a1b2c3d4-0005") }, AllegroOrder.STATUS_FINISHED);
+            Assert.Equal("SENT", DatabaseFactory.GetInstance().GetTable("queue").FindAll<QueueEntry>().Single().Object2Id);
         }
 
         [Fact]

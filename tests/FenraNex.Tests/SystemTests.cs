@@ -39,7 +39,7 @@ namespace FenraNex.Tests
             var form = Stubs.NewMainForm();
             var connector = InvoiceSystemConnectorFactory.GetConnector(Stubs.ConfigureAccounting(form));
             Assert.Equal("KUB-300", connector.SearchProducts("kubek").Single().Code);
-            Assert.Equal(4, connector.SearchProducts("").Count);
+            Assert.Equal(5, connector.SearchProducts("").Count);
         }
 
         [Fact]
