@@ -91,7 +91,7 @@ namespace FenraNex
         {
             var table = database.GetTable("shipment");
             var accounts = database.GetTable("account").FindAll<Account>();
-            int count = 0;
+            var fetched = new HashSet<string>();
             for (int i = 0; i < accounts.Count && !ShipmentTaskBreak; i++)
             {
                 foreach (var method in allegroConnector.GetDeliveryMethods(GetAccessToken(accounts[i])))
@@ -102,11 +102,11 @@ namespace FenraNex
                     shipment.Cod = method.PaymentPolicy == PaymentMethodTypes.CASH_ON_DELIVERY ? 1 : 0;
                     shipment.DeliveryTime = method.ShippingTime ?? "";
                     shipment.Update(false);
-                    count++;
+                    fetched.Add(method.Id);
                 }
                 progress((i + 1) * 100 / accounts.Count);
             }
-            return "Pobrano sposobów dostawy: " + count;
+            return "Pobrano sposobów dostawy: " + fetched.Count;
         }
 
         /// <summary>
@@ -145,7 +145,8 @@ namespace FenraNex
 
         private void ShipmentEditAllButton_Click(object sender, EventArgs e)
         {
-            LinkShipments(ShipmentListView.Items.Cast<ListViewItem>().Select(i => (Shipment)i.Tag).ToList());
+            var args = new List<object>();
+            LinkShipments(database.GetTable("shipment").FindAll<Shipment>(ShipmentWhere(args), "name", args.ToArray()));
         }
 
         private void ShipmentListView_KeyDown(object sender, KeyEventArgs e)
@@ -297,7 +298,8 @@ namespace FenraNex
 
         private void PaymentMethodEditAllButton_Click(object sender, EventArgs e)
         {
-            LinkPaymentMethods(PaymentMethodListView.Items.Cast<ListViewItem>().Select(i => (PaymentMethod)i.Tag).ToList());
+            var args = new List<object>();
+            LinkPaymentMethods(database.GetTable("payment_method").FindAll<PaymentMethod>(PaymentMethodWhere(args), "name", args.ToArray()));
         }
 
         private void PaymentMethodListView_KeyDown(object sender, KeyEventArgs e)

@@ -1,5 +1,8 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
+using BravolioCoreLinker.BillingSystem.Models;
+using BravolioCoreLinker.Utilities;
 using BravolioCoreLinker.Database;
 using BravolioCoreLinker.Database.Models.Allegro;
 using BravolioCoreLinker.Database.Models.System;
@@ -117,6 +120,45 @@ namespace FenraNex.Tests
             var account = Db.GetTable("account").FindOne<Account>("login = 'sklep-alfa'");
             var offer = Stubs.Allegro.GetOffers(form.GetAccessToken(account), 0, 10).Offers.Single(o => o.Id == "7000000001");
             Assert.Equal(mugs.Stock, offer.Stock.Available);
+        }
+
+        [Fact]
+        public void ChangingALinkedProductDeletesTheOldLinkInTheAccountingSystem()
+        {
+            ItemsForm();
+            Config.WriteValue("l", "Yes");
+            Link(7000000002, "KUB-300", 1, 29.99f);
+            Accounting.UpdateItemLinking(new ProductLinked { ItemId = 7000000002, ProductCode = "KUB-300", Quantity = 1, Price = 29.99f });
+            var item = Db.GetTable("item").Find<Item>(7000000002);
+            item.LoadRelations();
+            var dialog = new Forms.ItemForm().Initialize(Accounting, item);
+            var list = Stubs.Field<ListView>(dialog, "ProductListView");
+            Assert.NotEqual(IntPtr.Zero, list.Handle);
+            list.Items[0].Selected = true;
+
+            Stubs.PickProduct("KIE-WIN");
+            typeof(Forms.ItemForm).GetMethod("ProductListView_DoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { list, EventArgs.Empty });
+
+            Assert.Equal(new[] { "KIE-WIN" }, Accounting.GetItemLinkings().Where(l => l.ItemId == 7000000002).Select(l => l.ProductCode));
+            Assert.Equal("KIE-WIN", Db.GetTable("item_product").FindAll<ItemProduct>("item_id = 7000000002").Single().ProductCode);
+        }
+
+        [Fact]
+        public void LinkAllLinksEveryChosenRowOnEveryPage()
+        {
+            var form = ItemsForm();
+            Assert.Equal("Pobrano sposobów dostawy: 3", form.FetchShipments(p => { }));
+            form.FetchPaymentMethods(new DateTime(2000, 1, 1), p => { });
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            foreach (var (tab, search) in new[] { ("Shipment", "p"), ("PaymentMethod", "ONLINE") })
+            {
+                typeof(MainForm).GetField(tab + "PageSize", flags).SetValue(form, 1L);
+                Stubs.Field<ToolStripTextBox>(form, tab + "SearchTextBox").Text = search;
+                Stubs.PickProduct("TRANSPORT");
+                typeof(MainForm).GetMethod(tab + "EditAllButton_Click", flags).Invoke(form, new object[] { form, EventArgs.Empty });
+            }
+            Assert.Equal(2, Db.GetTable("shipment").Count("product_code = 'TRANSPORT'"));
+            Assert.Equal(2, Db.GetTable("payment_method").Count("payment_form_code = 'TRANSPORT'"));
         }
 
         [Fact]

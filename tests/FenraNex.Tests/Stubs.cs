@@ -1,7 +1,10 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Http;
+using System.Windows.Forms;
+using BravolioCoreLinker.BillingSystem.Forms;
 using BravolioAllegroConnector;
 using BravolioCoreLinker.Database;
 using BravolioCoreLinker.Database.Models.Accounting;
@@ -73,11 +76,32 @@ namespace FenraNex.Tests
         }
 
         /// <summary>
-        /// One of the window's private fields, such as a control.
+        /// One of a window's private fields, such as a control.
         /// </summary>
-        public static T Field<T>(MainForm form, string name)
+        public static T Field<T>(object form, string name)
         {
-            return (T)typeof(MainForm).GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+            return (T)form.GetType().GetField(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+        }
+
+        /// <summary>
+        /// Answers the next product search dialog as its user would: the product with this code
+        /// is chosen and OK pressed.
+        /// </summary>
+        public static void PickProduct(string code)
+        {
+            var timer = new Timer { Interval = 50 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = Application.OpenForms.OfType<ProductSearchForm>().FirstOrDefault(f => f.Visible);
+                if (dialog != null)
+                {
+                    timer.Dispose();
+                    dialog.SelectedProduct.Code = code;
+                    dialog.SelectedProduct.Name = code;
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            timer.Start();
         }
 
         public static string Get(string path)

@@ -218,9 +218,13 @@ namespace FenraNex.Forms
                     // rather than leaving both.
                     if (itemProduct.ProductCode != productSearchForm.SelectedProduct.Code)
                     {
-                        // The delete goes only to the local table; the accounting system receives
-                        // just the update for the new code below, not a delete for the old one.
+                        // With link sync on, the accounting system is told of the old code's delete
+                        // too, before the update for the new code below.
                         itemProduct.Delete();
+                        if (Config.ReadValue("l", "No", true) == "Yes")
+                        {
+                            InvoiceSystemConnector.DeleteItemLinking(new ProductLinked() { ItemId = itemProduct.ItemId, ProductCode = itemProduct.ProductCode });
+                        }
                     }
 
                     Logger.Info(GetType().Name, "Zmiana powiązania aukcji " + Item.Title + " (" + Item.Id + ") z produktu " + itemProduct.ProductCode + " na produkt " + productSearchForm.SelectedProduct.Code);
