@@ -194,6 +194,7 @@ namespace FenraNex
                 };
 
                 Task downloadTask = downloadProcess.StartDownload();
+                downloadTask.ContinueWith(t => form.InvokeClose());
                 form.InvokeShowDialog();
                 downloadTask.Wait();
 

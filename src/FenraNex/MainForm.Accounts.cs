@@ -184,7 +184,11 @@ namespace FenraNex
 
         private void AccountTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Insert)
+            if (e.Control)
+            {
+                MainForm_PreviewKeyDown(sender, e);
+            }
+            else if (e.KeyCode == Keys.Insert)
             {
                 AccountAddButton_Click(sender, e);
             }
@@ -350,7 +354,11 @@ namespace FenraNex
 
         private void SystemTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Insert)
+            if (e.Control)
+            {
+                MainForm_PreviewKeyDown(sender, e);
+            }
+            else if (e.KeyCode == Keys.Insert)
             {
                 SystemAddButton_Click(sender, e);
             }
@@ -455,7 +463,11 @@ namespace FenraNex
 
         private void CourierTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.Insert)
+            if (e.Control)
+            {
+                MainForm_PreviewKeyDown(sender, e);
+            }
+            else if (e.KeyCode == Keys.Insert)
             {
                 CourierAddButton_Click(sender, e);
             }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using BravolioAllegroConnector;
@@ -360,7 +361,9 @@ namespace FenraNex
             {
                 return;
             }
-            LogTextBox.Lines = lines.Where(line => levels.Any(level => line.Contains(" [" + level + "] "))).ToArray();
+            // A line that does not start with a date continues the entry above it and shows with it.
+            bool entryShown = false;
+            LogTextBox.Lines = lines.Where(line => entryShown = Regex.IsMatch(line, @"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d ") ? levels.Any(level => line.Contains(" [" + level + "] ")) : entryShown).ToArray();
             LogTextBox.SelectionStart = LogTextBox.TextLength;
             LogTextBox.ScrollToCaret();
         }

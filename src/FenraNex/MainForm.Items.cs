@@ -149,7 +149,11 @@ namespace FenraNex
 
         private void ItemTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.F3)
+            if (e.Control)
+            {
+                MainForm_PreviewKeyDown(sender, e);
+            }
+            else if (e.KeyCode == Keys.F3)
             {
                 ItemSearchTextBox.Focus();
             }

@@ -101,9 +101,11 @@ namespace FenraNex
                 {
                     lockForm = new LockForm();
                 }
-                if (!lockForm.Visible)
+                string message = string.Join("\r\n\r\n", messages);
+                if (!lockForm.Visible || lockForm.MessageLabel.Text != message)
                 {
-                    lockForm.Show(this, string.Join("\r\n\r\n", messages), string.Join(",", buttons));
+                    lockForm.Hide();
+                    lockForm.Show(this, message, string.Join(",", buttons));
                 }
                 return;
             }

@@ -451,6 +451,11 @@ namespace FenraNex
 
         private void FormTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
+            if (e.Control)
+            {
+                MainForm_PreviewKeyDown(sender, e);
+                return;
+            }
             switch (e.KeyCode)
             {
                 case Keys.F3: FormSearchTextBox.Focus(); break;

@@ -165,7 +165,11 @@ namespace FenraNex
 
         private void ShipmentTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.F3)
+            if (e.Control)
+            {
+                MainForm_PreviewKeyDown(sender, e);
+            }
+            else if (e.KeyCode == Keys.F3)
             {
                 ShipmentSearchTextBox.Focus();
             }
@@ -318,7 +322,11 @@ namespace FenraNex
 
         private void PaymentMethodTabPage_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
         {
-            if (e.KeyCode == Keys.F3)
+            if (e.Control)
+            {
+                MainForm_PreviewKeyDown(sender, e);
+            }
+            else if (e.KeyCode == Keys.F3)
             {
                 PaymentMethodSearchTextBox.Focus();
             }

@@ -38,16 +38,24 @@ namespace FenraNex.Tests
             string marker = Guid.NewGuid().ToString("N");
             Logger.Info("Test", "info " + marker);
             Logger.Warning("Test", "warning " + marker);
-            Logger.Error("Test", new InvalidOperationException("error " + marker));
+            try
+            {
+                throw new InvalidOperationException("error " + marker);
+            }
+            catch (InvalidOperationException ex)
+            {
+                Logger.Error("Test", ex);
+            }
             var level = Stubs.Field<ComboBox>(form, "LogLevelComboBox");
             var text = Stubs.Field<TextBox>(form, "LogTextBox");
 
             level.SelectedIndex = 2;
             form.LoadLog();
 
-            var lines = text.Lines.Where(l => l.Contains(marker)).ToList();
-            Assert.Equal(2, lines.Count);
+            var lines = text.Lines.SkipWhile(l => !l.Contains(marker)).ToList();
             Assert.Contains("[WARNING] Test: warning " + marker, lines[0]);
+            Assert.Contains("[ERROR] Test: System.InvalidOperationException: error " + marker, lines[1]);
+            Assert.Contains(nameof(LogTabShowsTheDaysLinesOfTheChosenLevel), lines[2]);
         }
 
         [Fact]
@@ -61,6 +69,44 @@ namespace FenraNex.Tests
             Assert.Throws<LicenceException>(() => new LicenceConnector("http://127.0.0.1:8104").LoadKey(form.InstanceId, "AAAA-BBBB"));
             form.ApplyLicence();
             Assert.False(form.MainTabControl.Enabled);
+        }
+
+        [Fact]
+        public void LockShowsWhatHoldsAtEachCheck()
+        {
+            var form = Stubs.NewMainForm();
+            form.ApplyLicence();
+            var lockForm = Stubs.Field<LockForm>(form, "lockForm");
+            Assert.Contains("systemem księgowym", lockForm.MessageLabel.Text);
+            Assert.NotNull(lockForm.SystemConfigureButton.Parent);
+
+            Stubs.ConfigureAccounting(form);
+            form.ApplyLicence();
+            Assert.DoesNotContain("systemem księgowym", lockForm.MessageLabel.Text);
+            Assert.Null(lockForm.SystemConfigureButton.Parent);
+            Assert.True(lockForm.Visible);
+        }
+
+        [Fact]
+        public void ProgressDialogClosesWhenItsWorkerEndsAtOnce()
+        {
+            for (int i = 0; i < 5; i++)
+            {
+                Assert.True(System.Threading.Tasks.Task.Run(() => new ThreadForm().Run(o => ((ThreadForm)o).Stop())).Wait(TimeSpan.FromSeconds(10)));
+            }
+        }
+
+        [Fact]
+        public void ControlFunctionKeysFromEveryTabsListsSwitchTabs()
+        {
+            var form = Stubs.NewMainForm();
+            foreach (var (handler, key, tab) in new[] { ("FormTabPage", Keys.F2, "ItemTabPage"), ("ItemTabPage", Keys.F1, "FormTabPage"), ("ShipmentTabPage", Keys.F9, "LicenceTabPage"),
+                ("PaymentMethodTabPage", Keys.F10, "AboutTabPage"), ("AccountTabPage", Keys.F6, "SystemTabPage"), ("SystemTabPage", Keys.F7, "SynchronizationTabPage"), ("CourierTabPage", Keys.F8, "LogTabPage") })
+            {
+                typeof(MainForm).GetMethod(handler + "_PreviewKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(form, new object[] { form, new PreviewKeyDownEventArgs(Keys.Control | key) });
+                Assert.Equal(tab, form.MainTabControl.SelectedTab.Name);
+            }
         }
 
         [Fact]

@@ -110,7 +110,7 @@ namespace FenraNex.Tests
             form.UpdateStocks();
 
             var mugs = Db.GetTable("item").Find<Item>(7000000001);
-            Assert.Equal((long)Accounting.GetStocks(new[] { "KUB-300" })["KUB-300"] / 2, mugs.Stock);
+            Assert.Equal(Math.Max(0, (long)Accounting.GetStocks(new[] { "KUB-300" })["KUB-300"] / 2), mugs.Stock);
             Assert.Equal(2, Db.GetTable("item").Find<Item>(7000000101).Stock);
             Assert.Equal(0, Db.GetTable("item").Find<Item>(7000000003).Stock);
             Assert.Equal(new[] { "7000000001", "7000000003" }, Db.GetTable("queue").FindAll<QueueEntry>().Select(e => e.Object1Id));

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using System.Windows.Forms;
 using Xunit;
 
 namespace FenraNex.Tests
@@ -43,7 +44,7 @@ namespace FenraNex.Tests
         private static void RunLauncher(params string[] installed)
         {
             Environment.SetEnvironmentVariable("FENRANEX_DOWNLOAD_VERSION_URL", "http://127.0.0.1:8105/api/v2/version/{version}");
-            Stubs.NewMainForm().Dispose();
+            Stubs.NewMainForm();
             if (Directory.Exists(VersionsDirectory))
             {
                 Directory.Delete(VersionsDirectory, true);
@@ -64,6 +65,30 @@ namespace FenraNex.Tests
             Assert.True(File.Exists(Path.Combine(VersionsDirectory, "1.00.001", "FenraNex.exe")));
             Assert.False(File.Exists(Path.Combine(VersionsDirectory, "1.00.001.zip")));
             Assert.Equal(1, KillStarted("1.00.001"));
+        }
+
+        [Fact]
+        public void FailedDownloadClosesItsWindowAndEndsInTheLaunchersError()
+        {
+            string error = null;
+            var before = Application.OpenForms.Cast<Form>().ToList();
+            Task.Run(() =>
+            {
+                while (error == null)
+                {
+                    var box = Application.OpenForms.Cast<Form>().FirstOrDefault(f => !(f is DownloadingForm) && f.Visible && !before.Contains(f));
+                    if (box != null)
+                    {
+                        error = box.Text;
+                        box.Invoke(new Action(box.Close));
+                    }
+                    System.Threading.Thread.Sleep(100);
+                }
+            });
+            RunLauncher("1.00.001.zip");
+
+            Assert.Equal("FenraNex", error);
+            Assert.False(File.Exists(Path.Combine(VersionsDirectory, "1.00.001", "FenraNex.exe")));
         }
 
         [Fact]

@@ -22,14 +22,14 @@ namespace FenraNex.Forms
         }
 
         /// <summary>
-        /// The worker receives this form as its argument, to report progress and poll StopRequest.
-        /// ShowDialog returns once the worker calls Stop, and Join then waits for the worker to
+        /// The worker starts once the dialog shows and receives this form as its argument, to report
+        /// progress and poll StopRequest. ShowDialog returns once the worker calls Stop, and Join then waits for the worker to
         /// end.
         /// </summary>
         public void Run(ParameterizedThreadStart pts)
         {
             thread = new Thread(pts);
-            thread.Start(this);
+            Shown += (s, e) => thread.Start(this);
             ShowDialog();
             thread.Join();
         }
