@@ -23,6 +23,10 @@ def now():
     return datetime.now(timezone.utc).strftime("%Y-%m-%dT%H:%M:%S.000Z")
 
 
+def parse_time(text):
+    return datetime.fromisoformat(text.replace("Z", "+00:00"))
+
+
 def money(value):
     return {"amount": "%.2f" % float(value), "currency": "PLN"}
 
@@ -145,8 +149,8 @@ def page(items, query, key):
 def checkout_forms(handler, rest):
     login = login_of(handler)
     if login:
-        since = handler.query.get("updatedAt.gte", "")
-        forms = sorted((f for l, f in STATE.forms.values() if l == login and f["updatedAt"] >= since), key=lambda f: f["updatedAt"])
+        since = parse_time(handler.query.get("updatedAt.gte", "1970-01-01T00:00:00Z"))
+        forms = sorted((f for l, f in STATE.forms.values() if l == login and parse_time(f["updatedAt"]) >= since), key=lambda f: f["updatedAt"])
         handler.send(200, page(forms, handler.query, "checkoutForms"))
 
 

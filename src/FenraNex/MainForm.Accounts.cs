@@ -95,9 +95,9 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// Polls until the device code is confirmed, then reads the login and stores the account
-        /// with its tokens (a new one when account is null). Null when stopped; a refused or expired
-        /// code throws AuthorizationFailure and stores nothing.
+        /// Polls until the device code is confirmed, then reads the login and stores the tokens in
+        /// that login's row, whichever account was signed in again (a new row for a new login). Null
+        /// when stopped; a refused or expired code throws AuthorizationFailure and stores nothing.
         /// </summary>
         internal Account CompleteSignIn(DeviceCode code, Account account, Func<bool> stop)
         {
@@ -120,7 +120,7 @@ namespace FenraNex
             }
             string login = allegroConnector.GetLogin(token.AccessToken);
             var table = database.GetTable("account");
-            account = account ?? table.FindOne<Account>("login = @p0", login) ?? (Account)table.Create();
+            account = table.FindOne<Account>("login = @p0", login) ?? (Account)table.Create();
             if (account.CreatedAt == default(DateTime))
             {
                 account.CreatedAt = DateTime.UtcNow;
@@ -307,7 +307,7 @@ namespace FenraNex
             system.CompanyName = connector.CompanyName;
             system.VatId = connector.VatId;
             system.Update(false);
-            invoiceSystemConnector = connector;
+            OpenInvoiceSystemConnector();
             Logger.Info(GetType().Name, "Zapisano system księgowy " + system.Name + " (" + system.Address + ")");
         }
 

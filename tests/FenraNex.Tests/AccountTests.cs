@@ -22,6 +22,19 @@ namespace FenraNex.Tests
         }
 
         [Fact]
+        public void SigningAnAccountInAgainAsAnotherLoginKeepsOneRowPerLogin()
+        {
+            var form = Stubs.NewMainForm();
+            var alfa = Stubs.SignIn(form, "sklep-alfa");
+            Stubs.SignIn(form, "sklep-beta");
+
+            form.CompleteSignIn(Stubs.StartSignIn("sklep-beta"), alfa, () => false);
+
+            var logins = DatabaseFactory.GetInstance().GetTable("account").FindAll<Account>().Select(a => a.Login);
+            Assert.Equal(new[] { "sklep-alfa", "sklep-beta" }, logins);
+        }
+
+        [Fact]
         public void RefusedOrExpiredSignInStoresNothing()
         {
             var form = Stubs.NewMainForm();

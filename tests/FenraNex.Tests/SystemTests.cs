@@ -19,6 +19,13 @@ namespace FenraNex.Tests
             Assert.Equal("Księgowość (stand-in)", stored.Name);
             Assert.Equal("6790000000", stored.VatId);
             Assert.True(form.OpenInvoiceSystemConnector());
+
+            var second = (InvoiceSystem)DatabaseFactory.GetInstance().GetTable("invoice_system").Create();
+            second.Address = "http://localhost:8102";
+            second.Login = "admin";
+            second.Password = "haslo";
+            form.SaveInvoiceSystem(second);
+            Assert.Equal(stored.Id, Stubs.Field<InvoiceSystemConnector>(form, "invoiceSystemConnector").InvoiceSystem.Id);
         }
 
         [Fact]
