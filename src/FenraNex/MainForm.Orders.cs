@@ -37,10 +37,6 @@ namespace FenraNex
         };
 
         /// <summary>
-        /// The list's columns, in the designer's order, as the form table names them for sorting.
-        /// </summary>
-
-        /// <summary>
         /// Puts one CheckOnClick button per status where the toolbar's 'Status:' label stands and
         /// shows the saved filters.
         /// </summary>
@@ -129,7 +125,7 @@ namespace FenraNex
         /// </summary>
         private static string SortColumn(ListView list, string column)
         {
-            return list.Columns.Cast<ColumnHeader>().Any(header => column != null && (string)header.Tag == column) ? column : null;
+            return list.Columns.Cast<ColumnHeader>().Any(header => (string)header.Tag == column) ? column : null;
         }
 
         internal List<AllegroOrder> SelectForms(long offset, long limit)

@@ -103,8 +103,7 @@ namespace FenraNex.Tests
             foreach (var (handler, key, tab) in new[] { ("FormTabPage", Keys.F2, "ItemTabPage"), ("ItemTabPage", Keys.F1, "FormTabPage"), ("ShipmentTabPage", Keys.F9, "LicenceTabPage"),
                 ("PaymentMethodTabPage", Keys.F10, "AboutTabPage"), ("AccountTabPage", Keys.F6, "SystemTabPage"), ("SystemTabPage", Keys.F7, "SynchronizationTabPage"), ("CourierTabPage", Keys.F8, "LogTabPage") })
             {
-                typeof(MainForm).GetMethod(handler + "_PreviewKeyDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                    .Invoke(form, new object[] { form, new PreviewKeyDownEventArgs(Keys.Control | key) });
+                Stubs.Invoke(form, handler + "_PreviewKeyDown", new PreviewKeyDownEventArgs(Keys.Control | key));
                 Assert.Equal(tab, form.MainTabControl.SelectedTab.Name);
             }
         }

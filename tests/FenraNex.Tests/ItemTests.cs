@@ -137,7 +137,7 @@ namespace FenraNex.Tests
             list.Items[0].Selected = true;
 
             Stubs.PickProduct("KIE-WIN");
-            typeof(Forms.ItemForm).GetMethod("ProductListView_DoubleClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(dialog, new object[] { list, EventArgs.Empty });
+            Stubs.Invoke(dialog, "ProductListView_DoubleClick", EventArgs.Empty);
 
             Assert.Equal(new[] { "KIE-WIN" }, Accounting.GetItemLinkings().Where(l => l.ItemId == 7000000002).Select(l => l.ProductCode));
             Assert.Equal("KIE-WIN", Db.GetTable("item_product").FindAll<ItemProduct>("item_id = 7000000002").Single().ProductCode);
@@ -149,13 +149,12 @@ namespace FenraNex.Tests
             var form = ItemsForm();
             Assert.Equal("Pobrano sposobów dostawy: 3", form.FetchShipments(p => { }));
             form.FetchPaymentMethods(new DateTime(2000, 1, 1), p => { });
-            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
             foreach (var (tab, search) in new[] { ("Shipment", "p"), ("PaymentMethod", "ONLINE") })
             {
-                typeof(MainForm).GetField(tab + "PageSize", flags).SetValue(form, 1L);
+                typeof(MainForm).GetField(tab + "PageSize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, 1L);
                 Stubs.Field<ToolStripTextBox>(form, tab + "SearchTextBox").Text = search;
                 Stubs.PickProduct("TRANSPORT");
-                typeof(MainForm).GetMethod(tab + "EditAllButton_Click", flags).Invoke(form, new object[] { form, EventArgs.Empty });
+                Stubs.Invoke(form, tab + "EditAllButton_Click", EventArgs.Empty);
             }
             Assert.Equal(2, Db.GetTable("shipment").Count("product_code = 'TRANSPORT'"));
             Assert.Equal(2, Db.GetTable("payment_method").Count("payment_form_code = 'TRANSPORT'"));

@@ -19,11 +19,6 @@ namespace FenraNex.Tests
 
         private static AllegroOrder Find(string number) => Forms.FindOne<AllegroOrder>("number = @p0", number);
 
-        private static void Invoke(MainForm form, string handler, EventArgs e)
-        {
-            typeof(MainForm).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, e });
-        }
-
         private static MainForm FetchedForm()
         {
             var form = Stubs.NewMainForm();
@@ -110,7 +105,7 @@ namespace FenraNex.Tests
         {
             var form = FetchedForm();
             Filters.Load("{\"FormFilterStatus\":[\"new\",\"incomplete\",\"canceled\"],\"FormFilterPayment\":[],\"FormFilterDocument\":[],\"FormPhrase\":\"\",\"Account\":\"Wszystkie\"}");
-            void ClickHeader(string list, string header) => Invoke(form, list + "_ColumnClick", new ColumnClickEventArgs(
+            void ClickHeader(string list, string header) => Stubs.Invoke(form, list + "_ColumnClick", new ColumnClickEventArgs(
                 Stubs.Field<ListView>(form, list).Columns.IndexOf(Stubs.Field<ColumnHeader>(form, header))));
             ClickHeader("FormListView", "FormListViewDateRecvColumnHeader");
             Assert.Equal("a1b2c3d4-0005", form.SelectForms(0, 1).Single().Number);
@@ -137,10 +132,10 @@ namespace FenraNex.Tests
             Assert.NotEqual(IntPtr.Zero, list.Handle);
             var item = list.Items.Cast<ListViewItem>().First(i => ((AllegroOrder)i.Tag).Number == "a1b2c3d4-0001");
             item.Selected = item.Checked = true;
-            Invoke(form, "FormListView_SelectedIndexChanged", EventArgs.Empty);
-            Invoke(form, "FormStatusPackageStripButton_Click", EventArgs.Empty);
+            Stubs.Invoke(form, "FormListView_SelectedIndexChanged", EventArgs.Empty);
+            Stubs.Invoke(form, "FormStatusPackageStripButton_Click", EventArgs.Empty);
             Stubs.Field<TextBox>(form, "FormNoticeTextBox").Text = "Zadzwonić przed wysyłką";
-            Invoke(form, "textBox12_Leave", EventArgs.Empty);
+            Stubs.Invoke(form, "textBox12_Leave", EventArgs.Empty);
             Assert.Equal(AllegroOrder.STATUS_PACKED, Find("a1b2c3d4-0001").Status);
             Assert.Equal("Zadzwonić przed wysyłką", Find("a1b2c3d4-0001").Notice);
         }
@@ -151,7 +146,7 @@ namespace FenraNex.Tests
             var form = FetchedForm();
             Filters.Load("{\"FormFilterStatus\":[\"new\",\"incomplete\"],\"FormFilterPayment\":[],\"FormFilterDocument\":[],\"FormPhrase\":\"\",\"Account\":\"Wszystkie\"}");
             typeof(MainForm).GetField("FormPageSize", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, 2L);
-            void Click(string handler) => Invoke(form, handler, EventArgs.Empty);
+            void Click(string handler) => Stubs.Invoke(form, handler, EventArgs.Empty);
 
             form.RefreshForms();
             Click("FormSelectAllButton_Click");

@@ -84,6 +84,14 @@ namespace FenraNex.Tests
         }
 
         /// <summary>
+        /// Runs one of a window's private event handlers as the event would.
+        /// </summary>
+        public static void Invoke(object form, string handler, EventArgs e)
+        {
+            form.GetType().GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(form, new object[] { form, e });
+        }
+
+        /// <summary>
         /// Answers the next product search dialog as its user would: the product with this code
         /// is chosen and OK pressed.
         /// </summary>

@@ -23,8 +23,8 @@ namespace FenraNex.Forms
 
         /// <summary>
         /// The worker starts once the dialog shows and receives this form as its argument, to report
-        /// progress and poll StopRequest. ShowDialog returns once the worker calls Stop, and Join then waits for the worker to
-        /// end.
+        /// progress and poll StopRequest. ShowDialog returns once the worker calls Stop, and Join
+        /// then waits for the worker to end.
         /// </summary>
         public void Run(ParameterizedThreadStart pts)
         {
