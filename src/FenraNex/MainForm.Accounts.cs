@@ -96,8 +96,9 @@ namespace FenraNex
 
         /// <summary>
         /// Polls until the device code is confirmed, then reads the login and stores the tokens in
-        /// that login's row, whichever account was signed in again (a new row for a new login). Null
-        /// when stopped; a refused or expired code throws AuthorizationFailure and stores nothing.
+        /// that login's row; a login with no row takes the account signed in again, and only a new
+        /// sign-in (account null) creates a row. Null when stopped; a refused or expired code throws
+        /// AuthorizationFailure and stores nothing.
         /// </summary>
         internal Account CompleteSignIn(DeviceCode code, Account account, Func<bool> stop)
         {
@@ -120,7 +121,7 @@ namespace FenraNex
             }
             string login = allegroConnector.GetLogin(token.AccessToken);
             var table = database.GetTable("account");
-            account = table.FindOne<Account>("login = @p0", login) ?? (Account)table.Create();
+            account = table.FindOne<Account>("login = @p0", login) ?? account ?? (Account)table.Create();
             if (account.CreatedAt == default(DateTime))
             {
                 account.CreatedAt = DateTime.UtcNow;

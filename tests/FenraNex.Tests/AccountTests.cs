@@ -22,16 +22,19 @@ namespace FenraNex.Tests
         }
 
         [Fact]
-        public void SigningAnAccountInAgainAsAnotherLoginKeepsOneRowPerLogin()
+        public void SigningAnAccountInAgainAsAnotherLoginKeepsOneRowPerLoginAndAddsNone()
         {
             var form = Stubs.NewMainForm();
             var alfa = Stubs.SignIn(form, "sklep-alfa");
-            Stubs.SignIn(form, "sklep-beta");
+            var table = DatabaseFactory.GetInstance().GetTable("account");
 
+            var beta = form.CompleteSignIn(Stubs.StartSignIn("sklep-beta"), alfa, () => false);
+            Assert.Equal(alfa.Id, beta.Id);
+            Assert.Equal(new[] { "sklep-beta" }, table.FindAll<Account>().Select(a => a.Login));
+
+            alfa = Stubs.SignIn(form, "sklep-alfa");
             form.CompleteSignIn(Stubs.StartSignIn("sklep-beta"), alfa, () => false);
-
-            var logins = DatabaseFactory.GetInstance().GetTable("account").FindAll<Account>().Select(a => a.Login);
-            Assert.Equal(new[] { "sklep-alfa", "sklep-beta" }, logins);
+            Assert.Equal(new[] { "sklep-alfa", "sklep-beta" }, table.FindAll<Account>("1 = 1", "login").Select(a => a.Login));
         }
 
         [Fact]
