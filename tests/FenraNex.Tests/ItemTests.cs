@@ -123,7 +123,7 @@ namespace FenraNex.Tests
         }
 
         [Fact]
-        public void ChangingALinkedProductDeletesTheOldLinkInTheAccountingSystem()
+        public void ChangingALinkedProductDeletesTheOldLinkInTheAccountingSystemAfterSavingItLocally()
         {
             ItemsForm();
             Config.WriteValue("l", "Yes");
@@ -141,6 +141,13 @@ namespace FenraNex.Tests
 
             Assert.Equal(new[] { "KIE-WIN" }, Accounting.GetItemLinkings().Where(l => l.ItemId == 7000000002).Select(l => l.ProductCode));
             Assert.Equal("KIE-WIN", Db.GetTable("item_product").FindAll<ItemProduct>("item_id = 7000000002").Single().ProductCode);
+
+            string address = Accounting.InvoiceSystem.Address;
+            list.Items[0].Selected = true;
+            Stubs.PickProduct("KUB-300", () => Accounting.InvoiceSystem.Address = "http://127.0.0.1:9");
+            Assert.ThrowsAny<Exception>(() => Stubs.Invoke(dialog, "ProductListView_DoubleClick", EventArgs.Empty));
+            Accounting.InvoiceSystem.Address = address;
+            Assert.Equal("KUB-300", Db.GetTable("item_product").FindAll<ItemProduct>("item_id = 7000000002").Single().ProductCode);
         }
 
         [Fact]

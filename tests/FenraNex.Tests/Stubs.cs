@@ -93,9 +93,9 @@ namespace FenraNex.Tests
 
         /// <summary>
         /// Answers the next product search dialog as its user would: the product with this code
-        /// is chosen and OK pressed.
+        /// is chosen and OK pressed, after beforeOk when given.
         /// </summary>
-        public static void PickProduct(string code)
+        public static void PickProduct(string code, Action beforeOk = null)
         {
             var timer = new Timer { Interval = 50 };
             timer.Tick += (s, e) =>
@@ -106,6 +106,7 @@ namespace FenraNex.Tests
                     timer.Dispose();
                     dialog.SelectedProduct.Code = code;
                     dialog.SelectedProduct.Name = code;
+                    beforeOk?.Invoke();
                     dialog.DialogResult = DialogResult.OK;
                 }
             };

@@ -216,15 +216,10 @@ namespace FenraNex.Forms
                     // When the code changes, the old row is deleted first and the same object is
                     // then saved with the new code, so the stored link moves to the new product
                     // rather than leaving both.
-                    if (itemProduct.ProductCode != productSearchForm.SelectedProduct.Code)
+                    string oldCode = itemProduct.ProductCode;
+                    if (oldCode != productSearchForm.SelectedProduct.Code)
                     {
-                        // With link sync on, the accounting system is told of the old code's delete
-                        // too, before the update for the new code below.
                         itemProduct.Delete();
-                        if (Config.ReadValue("l", "No", true) == "Yes")
-                        {
-                            InvoiceSystemConnector.DeleteItemLinking(new ProductLinked() { ItemId = itemProduct.ItemId, ProductCode = itemProduct.ProductCode });
-                        }
                     }
 
                     Logger.Info(GetType().Name, "Zmiana powiązania aukcji " + Item.Title + " (" + Item.Id + ") z produktu " + itemProduct.ProductCode + " na produkt " + productSearchForm.SelectedProduct.Code);
@@ -237,8 +232,14 @@ namespace FenraNex.Forms
                     itemProduct.VatRate = productSearchForm.SelectedProduct.VatRate;
                     itemProduct.Update(false);
 
+                    // The local change is saved above before the accounting system is told; with link
+                    // sync on, a changed code's old link is deleted there before the new one is sent.
                     if (Config.ReadValue("l", "No", true) == "Yes")
                     {
+                        if (oldCode != itemProduct.ProductCode)
+                        {
+                            InvoiceSystemConnector.DeleteItemLinking(new ProductLinked() { ItemId = itemProduct.ItemId, ProductCode = oldCode });
+                        }
                         InvoiceSystemConnector.UpdateItemLinking(new ProductLinked()
                         {
                             ItemId = itemProduct.ItemId,
