@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using BravolioAllegroConnector.Api.Failures;
 using BravolioAllegroConnector.Api.Responses.CheckoutForms;
@@ -152,7 +153,7 @@ namespace FenraNex
                 {
                     form.Number, form.BuyerLogin, form.BuyerEmail, FormStatusNames.TryGetValue(form.Status, out string status) ? status : form.Status,
                     form.ShipmentName, PaymentMethodTypes.GetName(form.PaymentType, form.PaymentProvider), form.PaymentStatus, form.Amount.ToString("F2"),
-                    Date(form.DateInit), Date(form.Status == AllegroOrder.STATUS_CANCELED ? form.DateCancel : form.DateRecv), Date(form.CreatedAt), Date(form.ExportedAt), Date(form.FinishedAt)
+                    Date(form.DateInit), Date(form.DateRecv > Utils.UTCStartDate ? form.DateRecv : form.DateCancel), Date(form.CreatedAt), Date(form.ExportedAt), Date(form.FinishedAt)
                 }) { Tag = form, Checked = form.Checked != 0 });
             }
             FormListView.EndUpdate();
@@ -194,22 +195,40 @@ namespace FenraNex
         }
 
         /// <summary>
+        /// Held by each fetch of orders, so that a fetch started while another runs does not run
+        /// beside it.
+        /// </summary>
+        private readonly SemaphoreSlim FormFetchRunning = new SemaphoreSlim(1);
+        private const string FORM_FETCH_RUNNING = "Pobieranie zamówień już trwa.";
+
+        /// <summary>
         /// Fetches, for every account, the orders changed since from into form.
         /// </summary>
         internal string FetchForms(DateTime from, Action<int> progress)
         {
-            DateTime started = DateTime.UtcNow;
-            int count = 0;
-            ForEachAccountPage(() => FormTaskBreak, progress, CheckoutFormPages(from), (account, checkoutForm) =>
+            if (!FormFetchRunning.Wait(0))
             {
-                SaveCheckoutForm(account, checkoutForm);
-                count++;
-            });
-            if (!FormTaskBreak)
-            {
-                Config.WriteValue("last_fetch", Utils.DateTimeToStringWithTime(started));
+                return FORM_FETCH_RUNNING;
             }
-            return "Pobrano zamówień: " + count;
+            try
+            {
+                DateTime started = DateTime.UtcNow;
+                int count = 0;
+                ForEachAccountPage(() => FormTaskBreak, progress, CheckoutFormPages(from), (account, checkoutForm) =>
+                {
+                    SaveCheckoutForm(account, checkoutForm);
+                    count++;
+                });
+                if (!FormTaskBreak)
+                {
+                    Config.WriteValue("last_fetch", Utils.DateTimeToStringWithTime(started));
+                }
+                return "Pobrano zamówień: " + count;
+            }
+            finally
+            {
+                FormFetchRunning.Release();
+            }
         }
 
         /// <summary>
@@ -217,17 +236,28 @@ namespace FenraNex
         /// </summary>
         internal AllegroOrder FetchForm(string number)
         {
-            foreach (var account in database.GetTable("account").FindAll<Account>())
+            if (!FormFetchRunning.Wait(0))
             {
-                try
-                {
-                    return SaveCheckoutForm(account, allegroConnector.GetCheckoutForm(GetAccessToken(account), number));
-                }
-                catch (ApiFailure failure) when (failure.StatusCode == 404)
-                {
-                }
+                throw new InvalidOperationException(FORM_FETCH_RUNNING);
             }
-            return null;
+            try
+            {
+                foreach (var account in database.GetTable("account").FindAll<Account>())
+                {
+                    try
+                    {
+                        return SaveCheckoutForm(account, allegroConnector.GetCheckoutForm(GetAccessToken(account), number));
+                    }
+                    catch (ApiFailure failure) when (failure.StatusCode == 404)
+                    {
+                    }
+                }
+                return null;
+            }
+            finally
+            {
+                FormFetchRunning.Release();
+            }
         }
 
         /// <summary>

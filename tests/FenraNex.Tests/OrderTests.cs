@@ -79,6 +79,24 @@ namespace FenraNex.Tests
         }
 
         [Fact]
+        public void AFetchStartedWhileAnotherRunsDoesNotRunBesideIt()
+        {
+            var form = Stubs.NewMainForm();
+            Stubs.SignIn(form, "sklep-alfa");
+            string second = null, byNumber = null;
+
+            form.FetchForms(Always, p =>
+            {
+                second ??= form.FetchForms(Always, q => { });
+                byNumber ??= Record.Exception(() => form.FetchForm("a1b2c3d4-0001")).Message;
+            });
+
+            Assert.Equal("Pobieranie zamówień już trwa.", second);
+            Assert.Equal(second, byNumber);
+            Assert.Equal("Pobrano zamówień: 5", form.FetchForms(Always, p => { }));
+        }
+
+        [Fact]
         public void FiltersAndSearchChooseTheListedOrders()
         {
             var form = FetchedForm();
@@ -107,8 +125,14 @@ namespace FenraNex.Tests
             Filters.Load("{\"FormFilterStatus\":[\"new\",\"incomplete\",\"canceled\"],\"FormFilterPayment\":[],\"FormFilterDocument\":[],\"FormPhrase\":\"\",\"Account\":\"Wszystkie\"}");
             void ClickHeader(string list, string header) => Stubs.Invoke(form, list + "_ColumnClick", new ColumnClickEventArgs(
                 Stubs.Field<ListView>(form, list).Columns.IndexOf(Stubs.Field<ColumnHeader>(form, header))));
+            var paid = Find("a1b2c3d4-0001");
+            paid.Status = AllegroOrder.STATUS_CANCELED;
+            paid.DateCancel = paid.DateRecv.AddDays(1);
+            paid.Update(false);
             ClickHeader("FormListView", "FormListViewDateRecvColumnHeader");
             Assert.Equal("a1b2c3d4-0005", form.SelectForms(0, 1).Single().Number);
+            var row = Stubs.Field<ListView>(form, "FormListView").Items.Cast<ListViewItem>().Single(i => i.Text == paid.Number);
+            Assert.Equal(BravolioCoreLinker.Utilities.Utils.DateTimeToString(paid.DateRecv), row.SubItems[9].Text);
             ClickHeader("FormListView", "FormListViewStatusColumnHeader");
             Assert.Equal("a1b2c3d4-0005", form.SelectForms(0, 1).Single().Number);
 

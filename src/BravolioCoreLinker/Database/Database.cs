@@ -101,11 +101,6 @@ namespace BravolioCoreLinker.Database
             return rows;
         }
 
-        public long LastInsertId()
-        {
-            return (long)Scalar("SELECT last_insert_rowid()");
-        }
-
         private SqliteCommand CreateCommand(string sql, object[] args)
         {
             var command = new SqliteCommand(sql, Connection);

@@ -93,11 +93,8 @@ namespace BravolioCoreLinker.Database
             }
             else
             {
-                Database.Execute("INSERT INTO " + Name + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", names.Select((name, i) => "@p" + i)) + ")", values);
-                if (model.Id == 0)
-                {
-                    model.Id = Database.LastInsertId();
-                }
+                // One command, so no other thread's insert comes between the row and the read of its id.
+                model.Id = Convert.ToInt64(Database.Scalar("INSERT INTO " + Name + " (" + string.Join(", ", names) + ") VALUES (" + string.Join(", ", names.Select((name, i) => "@p" + i)) + "); SELECT last_insert_rowid()", values));
                 model.Stored = true;
             }
         }
