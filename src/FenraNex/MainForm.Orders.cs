@@ -167,6 +167,11 @@ namespace FenraNex
 
         private void FormFetchButton_ButtonClick(object sender, EventArgs e)
         {
+            if (FormFetchRunning.CurrentCount == 0)
+            {
+                NotifyToolStripLabel.Text = FORM_FETCH_RUNNING;
+                return;
+            }
             FormTaskBreak = false;
             DateTime from = GetFetchFrom();
             RunInBackground("Pobieranie zamówień", FormTaskProgressBar, FormTaskStopButton, p => FetchForms(from, p), message =>
