@@ -159,11 +159,13 @@ namespace FenraNex
 
                     return new VersionNumber(latestVersion.Version);
                 }
-                catch (Exception ex)
+                // With the server out of reach the installed version starts as it is; with none
+                // installed the error goes on to Run, which shows it.
+                catch (Exception ex) when (GetInstalledVersion() != null)
                 {
                     SentrySdk.CaptureException(ex);
                 }
-                return null;
+                return GetInstalledVersion();
             }
         }
 

@@ -92,6 +92,27 @@ namespace FenraNex.Tests
         }
 
         [Fact]
+        public void UnreachableUpdateServerStartsTheInstalledVersion()
+        {
+            RunLauncher();
+            KillStarted("1.00.001");
+            var start = new System.Diagnostics.ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FenraNex.Launcher.exe")) { UseShellExecute = false };
+            start.EnvironmentVariables["FENRANEX_GET_LATEST_VERSION_URL"] = "http://127.0.0.1:9/api/v2/version";
+            using (var launcher = System.Diagnostics.Process.Start(start))
+            {
+                bool ended = launcher.WaitForExit(60000);
+                if (!ended)
+                {
+                    launcher.Kill();
+                }
+                System.Threading.Thread.Sleep(2000);
+
+                Assert.True(ended);
+                Assert.Equal(1, KillStarted("1.00.001"));
+            }
+        }
+
+        [Fact]
         public void NewerBuildUpdatesWithoutAskingAndKeepsTheSameMinorVersion()
         {
             RunLauncher("1.00.000");
