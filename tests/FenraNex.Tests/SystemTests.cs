@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Windows.Forms;
 using BravolioCoreLinker.BillingSystem;
 using BravolioCoreLinker.Database;
 using BravolioCoreLinker.Database.Models.Accounting;
@@ -65,6 +66,8 @@ namespace FenraNex.Tests
             good.Password = "tajne";
             Assert.True(form.SaveCourier(good));
             Assert.Equal(1, table.CountAll());
+            Stubs.Field<ToolStripButton>(form, "CourierRefreshButton").PerformClick();
+            Assert.Equal("DPD (kurier)", Stubs.Field<ListView>(form, "CourierListView").Items.Cast<ListViewItem>().Single().Text);
         }
     }
 }
