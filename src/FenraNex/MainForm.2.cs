@@ -8,8 +8,8 @@ namespace FenraNex
     public partial class MainForm : Form
     {
         /// <summary>
-        /// Suspends layout on all containers first; InitializeComponentPart2 to Part4 finish the
-        /// setup.
+        /// Creates every control, suspends layout on all containers and sets up the status strip and
+        /// the orders list with its toolbars; the tab initializers that it calls last finish the setup.
         /// </summary>
         private void InitializeComponent()
         {
@@ -945,9 +945,9 @@ namespace FenraNex
 
             FormDocumentLabel.Name = "FormDocumentLabel";
             FormDocumentLabel.Size = new System.Drawing.Size(66, 22);
-            InitializeComponentPart2();
-            InitializeComponentPart3();
-            InitializeComponentPart4();
+            InitializeOrderItemShipmentTabs();
+            InitializePaymentMethodToLogTabs();
+            InitializeLicenceAboutTaskTabsAndWindow();
         }
     }
 }

@@ -4,7 +4,10 @@ namespace FenraNex
 {
     public partial class MainForm : System.Windows.Forms.Form
     {
-        private void InitializeComponentPart2()
+        /// <summary>
+        /// The order details, items and shipment tabs, and the offers and delivery methods tabs.
+        /// </summary>
+        private void InitializeOrderItemShipmentTabs()
         {
             // 
             // FormDocumentLabel

@@ -2,7 +2,10 @@ namespace FenraNex
 {
     partial class MainForm
     {
-        private void InitializeComponentPart4()
+        /// <summary>
+        /// The licence, about and tasks tabs, the timers and tray icons, and the window itself.
+        /// </summary>
+        private void InitializeLicenceAboutTaskTabsAndWindow()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MainForm));
             splitContainer1.Dock = System.Windows.Forms.DockStyle.Fill;

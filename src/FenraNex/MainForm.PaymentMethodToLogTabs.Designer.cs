@@ -7,7 +7,10 @@ namespace FenraNex
 {
     public partial class MainForm
     {
-        private void InitializeComponentPart3()
+        /// <summary>
+        /// The payment methods, accounts, accounting system, couriers, synchronization, queue and log tabs.
+        /// </summary>
+        private void InitializePaymentMethodToLogTabs()
         {
             ComponentResourceManager resources = new ComponentResourceManager(typeof(MainForm));
             ShipmentFilterStatusNewButton.CheckedChanged += new EventHandler(ShipmentFilterStatusLinkedButton_CheckedChanged);
