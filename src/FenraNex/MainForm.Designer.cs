@@ -643,13 +643,13 @@ namespace FenraNex
             FormListViewContextMenuStrip.Size = new System.Drawing.Size(286, 198);
             FormListViewContextMenuStrip.Opening += new CancelEventHandler(FormListViewContextMenuStrip_Opening);
 
-            FormListViewExportMenuItem.Image = (Image)Resources.arrow_circle_up;
+            FormListViewExportMenuItem.Image = Resources.arrow_circle_up;
             FormListViewExportMenuItem.Name = "FormListViewExportMenuItem";
             FormListViewExportMenuItem.Size = new System.Drawing.Size(285, 26);
             FormListViewExportMenuItem.Text = "Wyeksportuj do systemu księgowego";
             FormListViewExportMenuItem.Click += new EventHandler(FormListViewExportMenuItem_Click);
 
-            FormListViewUpdateMenuItem.Image = (Image)Resources.refresh;
+            FormListViewUpdateMenuItem.Image = Resources.refresh;
             FormListViewUpdateMenuItem.Name = "FormListViewUpdateMenuItem";
             FormListViewUpdateMenuItem.Size = new System.Drawing.Size(285, 26);
             FormListViewUpdateMenuItem.Text = "Aktualizuj status z systemu księgowego";
@@ -663,19 +663,19 @@ namespace FenraNex
             toolStripSeparator17.Name = "toolStripSeparator17";
             toolStripSeparator17.Size = new System.Drawing.Size(282, 6);
 
-            FormListViewStatusPackedMenuItem.Image = (Image)Resources.package;
+            FormListViewStatusPackedMenuItem.Image = Resources.package;
             FormListViewStatusPackedMenuItem.Name = "FormListViewStatusPackedMenuItem";
             FormListViewStatusPackedMenuItem.Size = new System.Drawing.Size(285, 26);
             FormListViewStatusPackedMenuItem.Text = "Przygotowywanie pakunku";
             FormListViewStatusPackedMenuItem.Click += new EventHandler(FormListViewStatusPackedMenuItem_Click);
 
-            FormListViewStatusFinishedMenuItem.Image = (Image)Resources.finished;
+            FormListViewStatusFinishedMenuItem.Image = Resources.finished;
             FormListViewStatusFinishedMenuItem.Name = "FormListViewStatusFinishedMenuItem";
             FormListViewStatusFinishedMenuItem.Size = new System.Drawing.Size(285, 26);
             FormListViewStatusFinishedMenuItem.Text = "Oznacz jako zakończone";
             FormListViewStatusFinishedMenuItem.Click += new EventHandler(FormListViewStatusFinishedMenuItem_Click);
 
-            FormListViewStatusCanceledMenuItem.Image = (Image)Resources.cancel_circle;
+            FormListViewStatusCanceledMenuItem.Image = Resources.cancel_circle;
             FormListViewStatusCanceledMenuItem.Name = "FormListViewStatusCanceledMenuItem";
             FormListViewStatusCanceledMenuItem.Size = new System.Drawing.Size(285, 26);
             FormListViewStatusCanceledMenuItem.Text = "Oznacz jako anulowane";
@@ -701,7 +701,7 @@ namespace FenraNex
             FormPaginationToolStrip.PreviewKeyDown += new PreviewKeyDownEventHandler(FormTabPage_PreviewKeyDown);
 
             FormSelectAllButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            FormSelectAllButton.Image = (Image)Resources.checkbox_checked;
+            FormSelectAllButton.Image = Resources.checkbox_checked;
             FormSelectAllButton.ImageScaling = ToolStripItemImageScaling.None;
             FormSelectAllButton.ImageTransparentColor = Color.Magenta;
             FormSelectAllButton.Name = "FormSelectAllButton";
@@ -710,7 +710,7 @@ namespace FenraNex
             FormSelectAllButton.Click += new EventHandler(FormSelectAllButton_Click);
 
             FormUnselectAllButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            FormUnselectAllButton.Image = (Image)Resources.uncheck;
+            FormUnselectAllButton.Image = Resources.uncheck;
             FormUnselectAllButton.ImageScaling = ToolStripItemImageScaling.None;
             FormUnselectAllButton.ImageTransparentColor = Color.Magenta;
             FormUnselectAllButton.Name = "FormUnselectAllButton";
@@ -722,7 +722,7 @@ namespace FenraNex
             toolStripSeparator11.Size = new System.Drawing.Size(6, 25);
 
             FormRefreshButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            FormRefreshButton.Image = (Image)Resources.refresh;
+            FormRefreshButton.Image = Resources.refresh;
             FormRefreshButton.ImageScaling = ToolStripItemImageScaling.None;
             FormRefreshButton.ImageTransparentColor = Color.Magenta;
             FormRefreshButton.Name = "FormRefreshButton";
@@ -734,7 +734,7 @@ namespace FenraNex
             toolStripSeparator4.Size = new System.Drawing.Size(6, 25);
 
             FormFirstPageButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            FormFirstPageButton.Image = (Image)Resources.first;
+            FormFirstPageButton.Image = Resources.first;
             FormFirstPageButton.ImageScaling = ToolStripItemImageScaling.None;
             FormFirstPageButton.ImageTransparentColor = Color.Magenta;
             FormFirstPageButton.Name = "FormFirstPageButton";
@@ -743,7 +743,7 @@ namespace FenraNex
             FormFirstPageButton.Click += new EventHandler(FormFirstPageButton_Click);
 
             FormPrevPageButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            FormPrevPageButton.Image = (Image)Resources.previous2;
+            FormPrevPageButton.Image = Resources.previous2;
             FormPrevPageButton.ImageScaling = ToolStripItemImageScaling.None;
             FormPrevPageButton.ImageTransparentColor = Color.Magenta;
             FormPrevPageButton.Name = "FormPrevPageButton";
@@ -756,7 +756,7 @@ namespace FenraNex
             FormPaginationLabel.Text = "...";
 
             FormNextPageButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            FormNextPageButton.Image = (Image)Resources.next2;
+            FormNextPageButton.Image = Resources.next2;
             FormNextPageButton.ImageScaling = ToolStripItemImageScaling.None;
             FormNextPageButton.ImageTransparentColor = Color.Magenta;
             FormNextPageButton.Name = "FormNextPageButton";
@@ -765,7 +765,7 @@ namespace FenraNex
             FormNextPageButton.Click += new EventHandler(FormNextPageButton_Click);
 
             FormLastPageButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            FormLastPageButton.Image = (Image)Resources.last;
+            FormLastPageButton.Image = Resources.last;
             FormLastPageButton.ImageScaling = ToolStripItemImageScaling.None;
             FormLastPageButton.ImageTransparentColor = Color.Magenta;
             FormLastPageButton.Name = "FormLastPageButton";
@@ -782,7 +782,7 @@ namespace FenraNex
 
             FormTaskStopButton.Alignment = ToolStripItemAlignment.Right;
             FormTaskStopButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
-            FormTaskStopButton.Image = (Image)Resources.remove;
+            FormTaskStopButton.Image = Resources.remove;
             FormTaskStopButton.ImageTransparentColor = Color.Magenta;
             FormTaskStopButton.Name = "FormTaskStopButton";
             FormTaskStopButton.Size = new System.Drawing.Size(24, 24);
@@ -810,7 +810,7 @@ namespace FenraNex
 
             FormFetchButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             FormFetchButton.DropDownItems.AddRange(new ToolStripItem[] { FormFetchNumberButton });
-            FormFetchButton.Image = (Image)Resources.arrow_circle_down;
+            FormFetchButton.Image = Resources.arrow_circle_down;
             FormFetchButton.ImageScaling = ToolStripItemImageScaling.None;
             FormFetchButton.ImageTransparentColor = Color.Magenta;
             FormFetchButton.Name = "FormFetchButton";
@@ -828,7 +828,7 @@ namespace FenraNex
 
             FormExportButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             FormExportButton.DropDownItems.AddRange(new ToolStripItem[] { FormExportPageMenuItem, FormExportFoundMenuItem });
-            FormExportButton.Image = (Image)Resources.arrow_circle_up;
+            FormExportButton.Image = Resources.arrow_circle_up;
             FormExportButton.ImageScaling = ToolStripItemImageScaling.None;
             FormExportButton.ImageTransparentColor = Color.Magenta;
             FormExportButton.Name = "FormExportButton";
@@ -853,7 +853,7 @@ namespace FenraNex
 
             PrintCheckedButton.DisplayStyle = ToolStripItemDisplayStyle.Image;
             PrintCheckedButton.DropDownItems.AddRange(new ToolStripItem[] { PrintPageButton, PrintAllButton });
-            PrintCheckedButton.Image = (Image)Resources.print;
+            PrintCheckedButton.Image = Resources.print;
             PrintCheckedButton.ImageScaling = ToolStripItemImageScaling.None;
             PrintCheckedButton.ImageTransparentColor = Color.Magenta;
             PrintCheckedButton.Name = "PrintCheckedButton";
@@ -904,7 +904,7 @@ namespace FenraNex
             FormPaymentLabel.Text = "Płatność:";
 
             FormFilterPaymentPayUButton.CheckOnClick = true;
-            FormFilterPaymentPayUButton.Image = (Image)Resources.checkbox_unchecked;
+            FormFilterPaymentPayUButton.Image = Resources.checkbox_unchecked;
             FormFilterPaymentPayUButton.ImageScaling = ToolStripItemImageScaling.None;
             FormFilterPaymentPayUButton.ImageTransparentColor = Color.Magenta;
             FormFilterPaymentPayUButton.Name = "FormFilterPaymentPayUButton";
@@ -914,7 +914,7 @@ namespace FenraNex
             FormFilterPaymentPayUButton.CheckedChanged += new EventHandler(FormFilterPaymentButton_CheckedChanged);
 
             FormFilterPaymentTransferButton.CheckOnClick = true;
-            FormFilterPaymentTransferButton.Image = (Image)Resources.checkbox_unchecked;
+            FormFilterPaymentTransferButton.Image = Resources.checkbox_unchecked;
             FormFilterPaymentTransferButton.ImageScaling = ToolStripItemImageScaling.None;
             FormFilterPaymentTransferButton.ImageTransparentColor = Color.Magenta;
             FormFilterPaymentTransferButton.Name = "FormFilterPaymentTransferButton";
@@ -924,7 +924,7 @@ namespace FenraNex
             FormFilterPaymentTransferButton.CheckedChanged += new EventHandler(FormFilterPaymentButton_CheckedChanged);
 
             FormFilterPaymentCODButton.CheckOnClick = true;
-            FormFilterPaymentCODButton.Image = (Image)Resources.checkbox_unchecked;
+            FormFilterPaymentCODButton.Image = Resources.checkbox_unchecked;
             FormFilterPaymentCODButton.ImageScaling = ToolStripItemImageScaling.None;
             FormFilterPaymentCODButton.ImageTransparentColor = Color.Magenta;
             FormFilterPaymentCODButton.Name = "FormFilterPaymentCODButton";
