@@ -296,7 +296,7 @@ namespace FenraNex
             }
         }
 
-        private void ComboBox2_SelectedIndexChanged(object sender, EventArgs e)
+        private void SynchronizeStocksIntervalComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
             SynchronizationStocksTimer.Interval = int.Parse((string)SynchronizeStocksIntervalComboBox.SelectedItem) * 60000;
             if (!SynchronizationTabPageInitialization)
@@ -307,20 +307,20 @@ namespace FenraNex
 
         private void SynchronizationStocksTimer_Tick(object sender, EventArgs e)
         {
-            Button3_Click(sender, e);
+            SynchronizeStocksButton_Click(sender, e);
         }
 
-        private void Button3_Click(object sender, EventArgs e)
+        private void SynchronizeStocksButton_Click(object sender, EventArgs e)
         {
             if (!Licensed || invoiceSystemConnector == null)
             {
                 return;
             }
-            label37.Visible = true;
-            label37.Refresh();
+            SynchronizeStocksProgressLabel.Visible = true;
+            SynchronizeStocksProgressLabel.Refresh();
             var task = RunTask("Aktualizacja stanów magazynowych", UpdateStocks);
-            label37.Visible = false;
-            if (sender == button3)
+            SynchronizeStocksProgressLabel.Visible = false;
+            if (sender == SynchronizeStocksButton)
             {
                 ShowTaskError(task);
             }
@@ -356,13 +356,13 @@ namespace FenraNex
             return "Zaktualizowano stany aukcji: " + items.Count + ", wysłane do Allegro.pl: " + changed;
         }
 
-        private void Button4_Click(object sender, EventArgs e)
+        private void StockSynchAllOnButton_Click(object sender, EventArgs e)
         {
             database.Execute("UPDATE item SET stock_synch = 1");
             RefreshItems();
         }
 
-        private void Button5_Click(object sender, EventArgs e)
+        private void StockSynchAllOffButton_Click(object sender, EventArgs e)
         {
             database.Execute("UPDATE item SET stock_synch = 0");
             RefreshItems();

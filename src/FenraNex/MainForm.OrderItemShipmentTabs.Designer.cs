@@ -417,7 +417,7 @@ namespace FenraNex
             this.FormNoticeTextBox.Name = "FormNoticeTextBox";
             this.FormNoticeTextBox.Size = new System.Drawing.Size(444, 56);
             this.FormNoticeTextBox.TabIndex = 21;
-            this.FormNoticeTextBox.Leave += new System.EventHandler(this.textBox12_Leave);
+            this.FormNoticeTextBox.Leave += new System.EventHandler(this.FormNoticeTextBox_Leave);
             // 
             // label16
             // 
@@ -689,15 +689,15 @@ namespace FenraNex
             // 
             // FormShipmentTabPage
             // 
-            this.FormShipmentTabPage.Controls.Add(this.button2);
+            this.FormShipmentTabPage.Controls.Add(this.FormShipmentRefreshButton);
             this.FormShipmentTabPage.Controls.Add(this.FormShipmentTrackingListView);
             this.FormShipmentTabPage.Controls.Add(this.label31);
-            this.FormShipmentTabPage.Controls.Add(this.textBox2);
+            this.FormShipmentTabPage.Controls.Add(this.FormShipmentOperatorNameTextBox);
             this.FormShipmentTabPage.Controls.Add(this.label32);
-            this.FormShipmentTabPage.Controls.Add(this.button1);
-            this.FormShipmentTabPage.Controls.Add(this.textBox1);
+            this.FormShipmentTabPage.Controls.Add(this.FormShipmentSendButton);
+            this.FormShipmentTabPage.Controls.Add(this.FormShipmentWaybillTextBox);
             this.FormShipmentTabPage.Controls.Add(this.label30);
-            this.FormShipmentTabPage.Controls.Add(this.comboBox1);
+            this.FormShipmentTabPage.Controls.Add(this.FormShipmentCarrierComboBox);
             this.FormShipmentTabPage.Controls.Add(this.label29);
             this.FormShipmentTabPage.Location = new System.Drawing.Point(4, 4);
             this.FormShipmentTabPage.Name = "FormShipmentTabPage";
@@ -707,16 +707,16 @@ namespace FenraNex
             this.FormShipmentTabPage.Text = "Wysyłka";
             this.FormShipmentTabPage.UseVisualStyleBackColor = true;
             // 
-            // button2
+            // FormShipmentRefreshButton
             // 
-            this.button2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.button2.Location = new System.Drawing.Point(157, 287);
-            this.button2.Name = "button2";
-            this.button2.Size = new System.Drawing.Size(148, 23);
-            this.button2.TabIndex = 11;
-            this.button2.Text = "Aktualizuj z Allegro";
-            this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.button2_Click);
+            this.FormShipmentRefreshButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.FormShipmentRefreshButton.Location = new System.Drawing.Point(157, 287);
+            this.FormShipmentRefreshButton.Name = "FormShipmentRefreshButton";
+            this.FormShipmentRefreshButton.Size = new System.Drawing.Size(148, 23);
+            this.FormShipmentRefreshButton.TabIndex = 11;
+            this.FormShipmentRefreshButton.Text = "Aktualizuj z Allegro";
+            this.FormShipmentRefreshButton.UseVisualStyleBackColor = true;
+            this.FormShipmentRefreshButton.Click += new System.EventHandler(this.FormShipmentRefreshButton_Click);
             // 
             // FormShipmentTrackingListView
             // 
@@ -759,12 +759,12 @@ namespace FenraNex
             this.label31.TabIndex = 9;
             this.label31.Text = "Przesyłki zarejestrowane w Allegro:";
             // 
-            // textBox2
+            // FormShipmentOperatorNameTextBox
             // 
-            this.textBox2.Location = new System.Drawing.Point(14, 74);
-            this.textBox2.Name = "textBox2";
-            this.textBox2.Size = new System.Drawing.Size(271, 20);
-            this.textBox2.TabIndex = 7;
+            this.FormShipmentOperatorNameTextBox.Location = new System.Drawing.Point(14, 74);
+            this.FormShipmentOperatorNameTextBox.Name = "FormShipmentOperatorNameTextBox";
+            this.FormShipmentOperatorNameTextBox.Size = new System.Drawing.Size(271, 20);
+            this.FormShipmentOperatorNameTextBox.TabIndex = 7;
             // 
             // label32
             // 
@@ -775,22 +775,22 @@ namespace FenraNex
             this.label32.TabIndex = 6;
             this.label32.Text = "Nazwa operatora:";
             // 
-            // button1
+            // FormShipmentSendButton
             // 
-            this.button1.Location = new System.Drawing.Point(14, 152);
-            this.button1.Name = "button1";
-            this.button1.Size = new System.Drawing.Size(148, 23);
-            this.button1.TabIndex = 4;
-            this.button1.Text = "Wyślij do Allegro";
-            this.button1.UseVisualStyleBackColor = true;
-            this.button1.Click += new System.EventHandler(this.button1_Click);
+            this.FormShipmentSendButton.Location = new System.Drawing.Point(14, 152);
+            this.FormShipmentSendButton.Name = "FormShipmentSendButton";
+            this.FormShipmentSendButton.Size = new System.Drawing.Size(148, 23);
+            this.FormShipmentSendButton.TabIndex = 4;
+            this.FormShipmentSendButton.Text = "Wyślij do Allegro";
+            this.FormShipmentSendButton.UseVisualStyleBackColor = true;
+            this.FormShipmentSendButton.Click += new System.EventHandler(this.FormShipmentSendButton_Click);
             // 
-            // textBox1
+            // FormShipmentWaybillTextBox
             // 
-            this.textBox1.Location = new System.Drawing.Point(14, 120);
-            this.textBox1.Name = "textBox1";
-            this.textBox1.Size = new System.Drawing.Size(271, 20);
-            this.textBox1.TabIndex = 3;
+            this.FormShipmentWaybillTextBox.Location = new System.Drawing.Point(14, 120);
+            this.FormShipmentWaybillTextBox.Name = "FormShipmentWaybillTextBox";
+            this.FormShipmentWaybillTextBox.Size = new System.Drawing.Size(271, 20);
+            this.FormShipmentWaybillTextBox.TabIndex = 3;
             // 
             // label30
             // 
@@ -801,15 +801,15 @@ namespace FenraNex
             this.label30.TabIndex = 2;
             this.label30.Text = "Nr listu przewozowego:";
             // 
-            // comboBox1
+            // FormShipmentCarrierComboBox
             // 
-            this.comboBox1.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBox1.FormattingEnabled = true;
-            this.comboBox1.Location = new System.Drawing.Point(14, 27);
-            this.comboBox1.Name = "comboBox1";
-            this.comboBox1.Size = new System.Drawing.Size(271, 21);
-            this.comboBox1.TabIndex = 1;
-            this.comboBox1.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.FormShipmentCarrierComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.FormShipmentCarrierComboBox.FormattingEnabled = true;
+            this.FormShipmentCarrierComboBox.Location = new System.Drawing.Point(14, 27);
+            this.FormShipmentCarrierComboBox.Name = "FormShipmentCarrierComboBox";
+            this.FormShipmentCarrierComboBox.Size = new System.Drawing.Size(271, 21);
+            this.FormShipmentCarrierComboBox.TabIndex = 1;
+            this.FormShipmentCarrierComboBox.SelectedIndexChanged += new System.EventHandler(this.FormShipmentCarrierComboBox_SelectedIndexChanged);
             // 
             // label29
             // 

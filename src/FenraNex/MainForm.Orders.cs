@@ -556,7 +556,7 @@ namespace FenraNex
                 }) { Tag = formItem });
             }
             FormShipmentTrackingListView.Items.Clear();
-            textBox1.Text = "";
+            FormShipmentWaybillTextBox.Text = "";
         }
 
         private void FormItemListView_DoubleClick(object sender, EventArgs e)
@@ -574,7 +574,7 @@ namespace FenraNex
             }
         }
 
-        private void textBox12_Leave(object sender, EventArgs e)
+        private void FormNoticeTextBox_Leave(object sender, EventArgs e)
         {
             if (SelectedForm != null && SelectedForm.Notice != FormNoticeTextBox.Text)
             {
@@ -591,23 +591,23 @@ namespace FenraNex
         }
 
         /// <summary>
-        /// Lists Allegro's carriers in comboBox1, once.
+        /// Lists Allegro's carriers in FormShipmentCarrierComboBox, once.
         /// </summary>
         private void LoadCarriers(AllegroOrder form)
         {
-            if (comboBox1.Items.Count == 0)
+            if (FormShipmentCarrierComboBox.Items.Count == 0)
             {
-                comboBox1.DisplayMember = "Name";
-                comboBox1.Items.AddRange(allegroConnector.GetCarriers(GetAccessToken(GetFormAccount(form))).ToArray());
+                FormShipmentCarrierComboBox.DisplayMember = "Name";
+                FormShipmentCarrierComboBox.Items.AddRange(allegroConnector.GetCarriers(GetAccessToken(GetFormAccount(form))).ToArray());
             }
         }
 
-        private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+        private void FormShipmentCarrierComboBox_SelectedIndexChanged(object sender, EventArgs e)
         {
-            textBox2.Enabled = (comboBox1.SelectedItem as Carrier)?.Id == Carriers.OTHER;
+            FormShipmentOperatorNameTextBox.Enabled = (FormShipmentCarrierComboBox.SelectedItem as Carrier)?.Id == Carriers.OTHER;
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void FormShipmentSendButton_Click(object sender, EventArgs e)
         {
             if (SelectedForm == null)
             {
@@ -616,13 +616,13 @@ namespace FenraNex
             try
             {
                 LoadCarriers(SelectedForm);
-                if (!(comboBox1.SelectedItem is Carrier carrier) || textBox1.Text.Trim() == "")
+                if (!(FormShipmentCarrierComboBox.SelectedItem is Carrier carrier) || FormShipmentWaybillTextBox.Text.Trim() == "")
                 {
                     MessageBox.Show(this, "Wybierz operatora i wpisz nr listu przewozowego.", App.NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
                 }
-                SendWaybill(SelectedForm, carrier, textBox2.Text.Trim(), textBox1.Text.Trim());
-                button2_Click(sender, e);
+                SendWaybill(SelectedForm, carrier, FormShipmentOperatorNameTextBox.Text.Trim(), FormShipmentWaybillTextBox.Text.Trim());
+                FormShipmentRefreshButton_Click(sender, e);
             }
             catch (Exception ex)
             {
@@ -640,7 +640,7 @@ namespace FenraNex
             Logger.Info(GetType().Name, "Wysłano nr listu przewozowego " + waybill + " zamówienia " + form.Number);
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void FormShipmentRefreshButton_Click(object sender, EventArgs e)
         {
             if (SelectedForm == null)
             {

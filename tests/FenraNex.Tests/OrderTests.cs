@@ -159,7 +159,7 @@ namespace FenraNex.Tests
             Stubs.Invoke(form, "FormListView_SelectedIndexChanged", EventArgs.Empty);
             Stubs.Invoke(form, "FormStatusPackageStripButton_Click", EventArgs.Empty);
             Stubs.Field<TextBox>(form, "FormNoticeTextBox").Text = "Zadzwonić przed wysyłką";
-            Stubs.Invoke(form, "textBox12_Leave", EventArgs.Empty);
+            Stubs.Invoke(form, "FormNoticeTextBox_Leave", EventArgs.Empty);
             Assert.Equal(AllegroOrder.STATUS_PACKED, Find("a1b2c3d4-0001").Status);
             Assert.Equal("Zadzwonić przed wysyłką", Find("a1b2c3d4-0001").Notice);
         }
