@@ -41,7 +41,7 @@ namespace FenraNex.Forms
         private ColumnHeader columnHeader3;
         private ColumnHeader columnHeader4;
         private ColumnHeader columnHeader5;
-        private Button button1;
+        private Button OpenUrlButton;
         private TextBox ItemPriceTextBox;
         private CheckBox ItemStockSynchCheckBox;
         private TextBox ItemStockAtTextBox;
@@ -295,7 +295,7 @@ namespace FenraNex.Forms
             }
         }
 
-        private void button1_Click(object sender, EventArgs e)
+        private void OpenUrlButton_Click(object sender, EventArgs e)
         {
             try
             {
@@ -331,7 +331,7 @@ namespace FenraNex.Forms
             label1 = new Label();
             panel2 = new Panel();
             ItemUrlTextBox = new TextBox();
-            button1 = new Button();
+            OpenUrlButton = new Button();
             label2 = new Label();
             panel4 = new Panel();
             ItemStockSynchCheckBox = new CheckBox();
@@ -439,7 +439,7 @@ namespace FenraNex.Forms
             // panel2
             // 
             panel2.Controls.Add(ItemUrlTextBox);
-            panel2.Controls.Add(button1);
+            panel2.Controls.Add(OpenUrlButton);
             panel2.Controls.Add(label2);
             panel2.Dock = DockStyle.Top;
             panel2.Location = new Point(0, 111);
@@ -457,16 +457,16 @@ namespace FenraNex.Forms
             ItemUrlTextBox.Size = new Size(567, 20);
             ItemUrlTextBox.TabIndex = 1;
             // 
-            // button1
+            // OpenUrlButton
             // 
-            button1.Dock = DockStyle.Right;
-            button1.Location = new Point(582, 17);
-            button1.Name = "button1";
-            button1.Size = new Size(75, 21);
-            button1.TabIndex = 2;
-            button1.Text = "Otwórz";
-            button1.UseVisualStyleBackColor = true;
-            button1.Click += new EventHandler(button1_Click);
+            OpenUrlButton.Dock = DockStyle.Right;
+            OpenUrlButton.Location = new Point(582, 17);
+            OpenUrlButton.Name = "OpenUrlButton";
+            OpenUrlButton.Size = new Size(75, 21);
+            OpenUrlButton.TabIndex = 2;
+            OpenUrlButton.Text = "Otwórz";
+            OpenUrlButton.UseVisualStyleBackColor = true;
+            OpenUrlButton.Click += new EventHandler(OpenUrlButton_Click);
             // 
             // label2
             // 

@@ -21,9 +21,9 @@ namespace FenraNex.Forms
 
 		private Label Step6Label;
 
-		private Button button1;
+		private Button CloseButton;
 
-		private Button button2;
+		private Button NextButton;
 
 		private Label Step4Label;
 
@@ -56,7 +56,7 @@ namespace FenraNex.Forms
 			UpdateStepLabel();
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void NextButton_Click(object sender, EventArgs e)
 		{
 		}
 
@@ -64,26 +64,20 @@ namespace FenraNex.Forms
 		{
 			// Below Step a stage is pending, at Step it is current, above it done. With Step 3,
 			// stages 1–2 show [OK], 3 shows [->], 4–6 show [  ].
-			Step1Label.Text = ((Step < 1) ? "[  ]" : ((Step == 1) ? "[->]" : "[OK]"));
-			Label obj = Step1Label;
+			Step1Label.Text = Step < 1 ? "[  ]" : Step == 1 ? "[->]" : "[OK]";
 			// Text is rebuilt from Tag, so repeated calls never stack prefixes.
-			obj.Text = obj.Text + " " + Step1Label.Tag?.ToString();
-			Step2Label.Text = ((Step < 2) ? "[  ]" : ((Step == 2) ? "[->]" : "[OK]"));
-			Label obj2 = Step2Label;
-			obj2.Text = obj2.Text + " " + Step2Label.Tag?.ToString();
-			Step3Label.Text = ((Step < 3) ? "[  ]" : ((Step == 3) ? "[->]" : "[OK]"));
-			Label obj3 = Step3Label;
-			obj3.Text = obj3.Text + " " + Step3Label.Tag?.ToString();
-			Step4Label.Text = ((Step < 4) ? "[  ]" : ((Step == 4) ? "[->]" : "[OK]"));
-			Label obj4 = Step4Label;
-			obj4.Text = obj4.Text + " " + Step4Label.Tag?.ToString();
-			Step5Label.Text = ((Step < 5) ? "[  ]" : ((Step == 5) ? "[->]" : "[OK]"));
-			Label obj5 = Step5Label;
-			obj5.Text = obj5.Text + " " + Step5Label.Tag?.ToString();
-			Step6Label.Text = ((Step < 6) ? "[  ]" : ((Step == 6) ? "[->]" : "[OK]"));
-			Label obj6 = Step6Label;
-			obj6.Text = obj6.Text + " " + Step6Label.Tag?.ToString();
-			button2.Visible = Step < 7;
+			Step1Label.Text += " " + Step1Label.Tag?.ToString();
+			Step2Label.Text = Step < 2 ? "[  ]" : Step == 2 ? "[->]" : "[OK]";
+			Step2Label.Text += " " + Step2Label.Tag?.ToString();
+			Step3Label.Text = Step < 3 ? "[  ]" : Step == 3 ? "[->]" : "[OK]";
+			Step3Label.Text += " " + Step3Label.Tag?.ToString();
+			Step4Label.Text = Step < 4 ? "[  ]" : Step == 4 ? "[->]" : "[OK]";
+			Step4Label.Text += " " + Step4Label.Tag?.ToString();
+			Step5Label.Text = Step < 5 ? "[  ]" : Step == 5 ? "[->]" : "[OK]";
+			Step5Label.Text += " " + Step5Label.Tag?.ToString();
+			Step6Label.Text = Step < 6 ? "[  ]" : Step == 6 ? "[->]" : "[OK]";
+			Step6Label.Text += " " + Step6Label.Tag?.ToString();
+			NextButton.Visible = Step < 7;
 			HideCheckBox.Visible = Config.ReadValue("h", "No", true) == "No";
 		}
 
@@ -94,15 +88,15 @@ namespace FenraNex.Forms
 		/// </summary>
 		private void CalculateStep()
 		{
-			Database instance = DatabaseFactory.GetInstance();
+			Database database = DatabaseFactory.GetInstance();
 			Step = 1;
-			if (instance.GetTable("account").CountAll() <= 0)
+			if (database.GetTable("account").CountAll() <= 0)
 			{
 				Logger.Info(GetType().Name, "Kreator konfiguracji: " + Step);
 				return;
 			}
 			Step = 2;
-			if (instance.GetTable("invoice_system").CountAll() <= 0)
+			if (database.GetTable("invoice_system").CountAll() <= 0)
 			{
 				Logger.Info(GetType().Name, "Kreator konfiguracji: " + Step);
 				return;
@@ -112,7 +106,7 @@ namespace FenraNex.Forms
 				// Opening and closing the connector checks that the saved accounting system is
 				// reachable. Any exception keeps Step at 2, so that stage stays current, and is
 				// logged as an error.
-				InvoiceSystemConnector connector = InvoiceSystemConnectorFactory.GetConnector(instance);
+				InvoiceSystemConnector connector = InvoiceSystemConnectorFactory.GetConnector(database);
 				connector.Open();
 				connector.Close();
 			}
@@ -122,25 +116,25 @@ namespace FenraNex.Forms
 				return;
 			}
 			Step = 3;
-			if (instance.GetTable("shipment").CountAll() <= 0)
+			if (database.GetTable("shipment").CountAll() <= 0)
 			{
 				Logger.Info(GetType().Name, "Kreator konfiguracji: " + Step);
 				return;
 			}
 			Step = 4;
-			if (instance.GetTable("payment_method").CountAll() <= 0)
+			if (database.GetTable("payment_method").CountAll() <= 0)
 			{
 				Logger.Info(GetType().Name, "Kreator konfiguracji: " + Step);
 				return;
 			}
 			Step = 5;
-			if (instance.GetTable("item").CountAll() <= 0)
+			if (database.GetTable("item").CountAll() <= 0)
 			{
 				Logger.Info(GetType().Name, "Kreator konfiguracji: " + Step);
 				return;
 			}
 			Step = 6;
-			if (instance.GetTable("form").CountAll() <= 0)
+			if (database.GetTable("form").CountAll() <= 0)
 			{
 				Logger.Info(GetType().Name, "Kreator konfiguracji: " + Step);
 			}
@@ -167,8 +161,8 @@ namespace FenraNex.Forms
 			Step5Label = new System.Windows.Forms.Label();
 			Step2Label = new System.Windows.Forms.Label();
 			Step6Label = new System.Windows.Forms.Label();
-			button1 = new System.Windows.Forms.Button();
-			button2 = new System.Windows.Forms.Button();
+			CloseButton = new System.Windows.Forms.Button();
+			NextButton = new System.Windows.Forms.Button();
 			Step4Label = new System.Windows.Forms.Label();
 			HideCheckBox = new System.Windows.Forms.CheckBox();
 			label1 = new System.Windows.Forms.Label();
@@ -222,23 +216,23 @@ namespace FenraNex.Forms
 			Step6Label.Tag = "Pierwsze pobranie zamówień";
 			Step6Label.Text = "[  ] Pierwsze pobranie zamówień";
 			Step6Label.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			button1.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			button1.DialogResult = System.Windows.Forms.DialogResult.Cancel;
-			button1.Location = new System.Drawing.Point(388, 281);
-			button1.Name = "button1";
-			button1.Size = new System.Drawing.Size(75, 23);
-			button1.TabIndex = 5;
-			button1.Text = "Zamknij";
-			button1.UseVisualStyleBackColor = true;
-			button2.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
-			button2.DialogResult = System.Windows.Forms.DialogResult.OK;
-			button2.Location = new System.Drawing.Point(307, 281);
-			button2.Name = "button2";
-			button2.Size = new System.Drawing.Size(75, 23);
-			button2.TabIndex = 6;
-			button2.Text = "Dalej";
-			button2.UseVisualStyleBackColor = true;
-			button2.Click += new System.EventHandler(button2_Click);
+			CloseButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			CloseButton.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+			CloseButton.Location = new System.Drawing.Point(388, 281);
+			CloseButton.Name = "CloseButton";
+			CloseButton.Size = new System.Drawing.Size(75, 23);
+			CloseButton.TabIndex = 5;
+			CloseButton.Text = "Zamknij";
+			CloseButton.UseVisualStyleBackColor = true;
+			NextButton.Anchor = System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right;
+			NextButton.DialogResult = System.Windows.Forms.DialogResult.OK;
+			NextButton.Location = new System.Drawing.Point(307, 281);
+			NextButton.Name = "NextButton";
+			NextButton.Size = new System.Drawing.Size(75, 23);
+			NextButton.TabIndex = 6;
+			NextButton.Text = "Dalej";
+			NextButton.UseVisualStyleBackColor = true;
+			NextButton.Click += new System.EventHandler(NextButton_Click);
 			Step4Label.Dock = System.Windows.Forms.DockStyle.Top;
 			Step4Label.Font = new System.Drawing.Font("Consolas", 8.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 238);
 			Step4Label.Location = new System.Drawing.Point(15, 84);
@@ -300,10 +294,10 @@ namespace FenraNex.Forms
 			label5.Tag = "Konfiguracja systemu księgowego";
 			label5.Text = "[  ] Powiązanie aukcji z produkatmi w systemie księgowym";
 			label5.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
-			AcceptButton = button2;
+			AcceptButton = NextButton;
 			AutoScaleDimensions = new System.Drawing.SizeF(6f, 13f);
 			AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-			CancelButton = button1;
+			CancelButton = CloseButton;
 			ClientSize = new System.Drawing.Size(481, 322);
 			Controls.Add(label5);
 			Controls.Add(label4);
@@ -311,8 +305,8 @@ namespace FenraNex.Forms
 			Controls.Add(label1);
 			Controls.Add(label3);
 			Controls.Add(HideCheckBox);
-			Controls.Add(button2);
-			Controls.Add(button1);
+			Controls.Add(NextButton);
+			Controls.Add(CloseButton);
 			Controls.Add(Step6Label);
 			Controls.Add(Step5Label);
 			Controls.Add(Step4Label);
