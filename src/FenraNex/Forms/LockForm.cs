@@ -31,7 +31,7 @@ namespace FenraNex.Forms
 
         public LockForm()
         {
-            BravolioCoreLinker.Utilities.Logger.Debug(this.GetType().Name, "Przygotowywanie formularza blokady aplikacji");
+            Logger.Debug(GetType().Name, "Przygotowywanie formularza blokady aplikacji");
             InitializeComponent();
         }
 
@@ -41,7 +41,7 @@ namespace FenraNex.Forms
         /// </summary>
         public void Show(MainForm mainForm, string message, string buttons)
         {
-            BravolioCoreLinker.Utilities.Logger.Info(this.GetType().Name, "Blokada aplikacji: " + message);
+            Logger.Info(GetType().Name, "Blokada aplikacji: " + message);
 
             // Reset on every show so an earlier Close(true) does not carry over.
             PreventExit = false;
@@ -70,18 +70,18 @@ namespace FenraNex.Forms
             foreach (var name in "ApplicationUpdateButton,SystemConfigureButton,LicenceRenewButton,LicenceOrderButton,LicenceKeyButton"
                 .Split(','))
             {
-                ButtonsPanel.Controls.Remove((Button)this.GetType().GetField(name).GetValue(this));
+                ButtonsPanel.Controls.Remove((Button)GetType().GetField(name).GetValue(this));
             }
 
             // Names must match public fields exactly; an empty or unknown name makes GetField
             // return null and throws. Adding in reverse puts the last listed button next to Exit.
             foreach (var name in buttons.Split(',').Reverse())
             {
-                ButtonsPanel.Controls.Add((Button)this.GetType().GetField(name).GetValue(this));
+                ButtonsPanel.Controls.Add((Button)GetType().GetField(name).GetValue(this));
             }
 
             int x = -1;
-            int w = -1;
+            int leftmostX = -1;
 
             foreach (Button button in ButtonsPanel.Controls)
             {
@@ -97,19 +97,19 @@ namespace FenraNex.Forms
                     button.Location = new Point(x, button.Location.Y);
                 }
 
-                if (w == -1)
+                if (leftmostX == -1)
                 {
-                    w = button.Location.X;
+                    leftmostX = button.Location.X;
                 }
-                else if (w > button.Location.X)
+                else if (leftmostX > button.Location.X)
                 {
-                    w = button.Location.X;
+                    leftmostX = button.Location.X;
                 }
             }
 
             // Shrinks the form so the leftmost button sits 15px from the edge, matching the panel
-            // padding. In the example, Width drops by 79; a negative w widens the form.
-            Width -= w - 15;
+            // padding. In the example, Width drops by 79; a negative leftmostX widens the form.
+            Width -= leftmostX - 15;
         }
 
         private void LockForm_FormClosed(object sender, FormClosedEventArgs e)
@@ -160,7 +160,7 @@ namespace FenraNex.Forms
             }
             catch (Exception ex)
             {
-                Logger.Error(this.GetType().Name, ex);
+                Logger.Error(GetType().Name, ex);
             }
         }
 
