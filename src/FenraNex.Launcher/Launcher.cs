@@ -117,7 +117,7 @@ namespace FenraNex
                 return true;
             }
 
-            if ((latestVersion.MajorChanges(installedVersion) || latestVersion.MinorChanges(installedVersion)))
+            if (latestVersion.MajorChanges(installedVersion) || latestVersion.MinorChanges(installedVersion))
             {
                 return MessageBox.Show(
                     $"Dostępna jest aktualizacja programu.\r\nAktualna wersja: {installedVersion}\r\nNowa wersja: {latestVersion}\r\n\r\nCzy chcesz zaktualizać?",
@@ -133,13 +133,13 @@ namespace FenraNex
 
         private static async Task<VersionNumber> GetLatestVersion()
         {
-            using (var wc = new HttpClient())
+            using (var client = new HttpClient())
             {
                 try
                 {
-                    var response = await wc.GetStringAsync(GET_LATEST_VERSION_URL);
+                    var response = await client.GetStringAsync(GET_LATEST_VERSION_URL);
 
-                    if (response == null || String.IsNullOrEmpty(response))
+                    if (String.IsNullOrEmpty(response))
                     {
                         MessageBox.Show("Brak informacji o najnowszej wersji aplikacji na serwerze dystrybucji.", APP_NAME, MessageBoxButtons.OK, MessageBoxIcon.Warning);
                         return null;
@@ -265,7 +265,7 @@ namespace FenraNex
         private static string GetVersionDirectory(VersionNumber version)
         {
             string dataDirectory = Path.Combine(GetVersionsDirectory(), version.ToString());
-            if (Directory.Exists(dataDirectory))
+            if (!Directory.Exists(dataDirectory))
             {
                 Directory.CreateDirectory(dataDirectory);
             }
