@@ -54,7 +54,7 @@ namespace BravolioCoreLinker.BillingSystem.Forms
             OkButton.SetBounds(390, 365, 75, 23);
             CancelBtn.SetBounds(475, 365, 75, 23);
             SearchButton.Click += (s, e) => Search();
-            ResultListView.SelectedIndexChanged += (s, e) => Select();
+            ResultListView.SelectedIndexChanged += (s, e) => SelectProduct();
             ResultListView.DoubleClick += (s, e) => { if (Accept()) { DialogResult = DialogResult.OK; } };
             OkButton.Click += (s, e) => { if (!Accept()) { DialogResult = DialogResult.None; } };
         }
@@ -108,7 +108,7 @@ namespace BravolioCoreLinker.BillingSystem.Forms
             }
         }
 
-        private void Select()
+        private void SelectProduct()
         {
             if (ResultListView.SelectedItems.Count > 0)
             {
