@@ -220,11 +220,9 @@ namespace FenraNex
                 return String.Compare(y, x);
             });
 
-            string pattern = @"^(\d{1})\.(\d{2})\.(\d{3})$";
-
             foreach (string directory in foundVersions)
             {
-                Match match = Regex.Match(Path.GetFileName(directory), pattern);
+                Match match = Regex.Match(Path.GetFileName(directory), VersionNumber.PATTERN);
                 if (match.Success)
                 {
                     versions.Add(new VersionNumber(match.Value));

@@ -64,7 +64,7 @@ namespace FenraNex
 
     public class VersionNumber
     {
-        private const string PATTERN = @"^(\d{1})\.(\d{2})\.(\d{3})$";
+        public const string PATTERN = @"^(\d{1})\.(\d{2})\.(\d{3})$";
 
         public readonly int Major;
         public readonly int Minor;
